@@ -25,7 +25,7 @@ public class GamePlay : GameState
     string previousState = string.Empty;
     string levelname = string.Empty;
     string imageNo = string.Empty;
-    UIButton pausebtn, soundbtn, soundOffbtn, resumsebtn, mainmenubtn, selectionbtn, categoriesbtn, crossbtn, nextbtn, moregamebtn;
+    UIButton pausebtn, picturebtn, soundbtn, soundOffbtn, resumsebtn, mainmenubtn, selectionbtn, categoriesbtn, crossbtn, nextbtn, moregamebtn;
     UISprite backgroundSprite, PauseSprite, solvedSprite;
     UIAnimation uiAnimation;
     Demo demo;
@@ -295,11 +295,12 @@ public class GamePlay : GameState
     }
 
     /// <summary>
-    /// A true argument hides the pause button, despite the parameter's name.
+    /// A true argument hides the pause and picture buttons, despite the parameter's name.
     /// </summary>
     void HidePlayButtons(bool isShow)
     {
         pausebtn.hidden = isShow;
+        picturebtn.hidden = isShow;
     }
 
     /// <summary>
@@ -314,6 +315,8 @@ public class GamePlay : GameState
         UnityEngine.Object.Destroy(puzzleJigsaw);
         UnityEngine.Object.Destroy(directionalLight);
         pausebtn.destroy();
+        picturebtn.destroy();
+        crossbtn.destroy();
         soundbtn.destroy();
         resumsebtn.destroy();
         mainmenubtn.destroy();
@@ -444,6 +447,25 @@ public class GamePlay : GameState
         };
         pausebtn.touchDownSound = gameManager.buttonSound;
 
+        // Beside the pause button: shows the whole picture for reference until the cross closes it.
+        picturebtn = UIButton.create(gameManager.mainMenuToolkit, "picture.png", "picture.png", 0, 0);
+        picturebtn.positionFromTopLeft(0.02f, 0.11f);
+        picturebtn.setSize(picturebtn.width * gameManager.uiScale.x, picturebtn.height * gameManager.uiScale.y);
+        picturebtn.onTouchUpInside += (sender) =>
+        {
+            gameManager.StartCoroutine(AnimateUI(0.2f, true, true, Easing.Linear.easeIn));
+        };
+        picturebtn.touchDownSound = gameManager.buttonSound;
+
+        crossbtn = UIButton.create(gameManager.mainMenuToolkit, "cross.png", "cross.png", 0, 0);
+        crossbtn.positionFromTopLeft(0.1f, 0.9f);
+        crossbtn.setSize(crossbtn.width * gameManager.uiScale.x, crossbtn.height * gameManager.uiScale.y);
+        crossbtn.hidden = true;
+        crossbtn.onTouchUpInside += (sender) =>
+        {
+            gameManager.StartCoroutine(AnimateUI(0.2f, false, true, Easing.Linear.easeIn));
+        };
+        crossbtn.touchDownSound = gameManager.buttonSound;
     }
 
     void LoadGameContents()
