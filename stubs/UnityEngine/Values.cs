@@ -25,11 +25,9 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Keeps the Euler angles it was made from; nothing here turns anything.</summary>
+    /// <summary>A rotation; nothing here turns anything, so it holds no angles.</summary>
     public struct Quaternion
     {
-        public Vector3 eulerAngles;
-
         public static Quaternion identity
         {
             get { return new Quaternion(); }
@@ -37,7 +35,7 @@ namespace UnityEngine
 
         public static Quaternion Euler(float x, float y, float z)
         {
-            return new Quaternion { eulerAngles = new Vector3(x, y, z) };
+            return new Quaternion();
         }
     }
 
