@@ -50,8 +50,8 @@ public class AnimalGamePlay: GameState
 	private IEnumerator ChangeState(string name)
 	{
 		// Waits half a second before switching so the button's touch sound and press feedback can
-		// play. The coroutine runs on gameManager, not on this state, so it still completes after
-		// Exit has destroyed this screen's buttons.
+		// play. The coroutine runs on gameManager, not on this state, so Exit stops any that is still
+		// waiting.
 		yield return new WaitForSeconds(0.5f);
 		// The name is passed through as the level to open, in the form "Animal/N", where N matches
 		// the PlayerPrefs key "AnimalN" read in ScreenOne.
@@ -492,6 +492,8 @@ public class AnimalGamePlay: GameState
 			text14.destroy ();
 		if (text15 != null)
 			text15.destroy ();
+		// Cleared, so that a label is not destroyed again once its level is finished and ScreenOne makes none.
+		text1 = text2 = text3 = text4 = text5 = text6 = text7 = text8 = text9 = text10 = text11 = text12 = text13 = text14 = text15 = null;
 		
 		 // The background and back button are created in Init rather than in ScreenOne, and are
 		 // destroyed last here.
@@ -515,9 +517,10 @@ public class AnimalGamePlay: GameState
 		backButton.setSize(backButton.width*gameManager.uiScale.x, backButton.height*gameManager.uiScale.y);
 		backButton.touchDownSound = gameManager.buttonSound;
 		backButton.positionFromTopLeft(0,0);
-		// Back goes straight to the level list with no delay and without setting IsLoading, unlike
-		// the level buttons.
+		// Back goes straight to the level list with no delay, unlike the level buttons, and clears
+		// the IsLoading that a level tap may have set.
 		backButton.onTouchUpInside += delegate(UIButton sender) {
+			gameManager.IsLoading = false;
 			gameManager.ChangeState(GameManager.State.Levels);
 		};
 		ScreenOne ();
@@ -549,6 +552,9 @@ public class AnimalGamePlay: GameState
 	/// </summary>
 	public override void Exit ()
 	{
+		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
+		// and none opens after back.
+		gameManager.StopAllCoroutines();
 		DestoryAll ();
 	}
 	private enum Screens

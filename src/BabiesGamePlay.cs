@@ -59,8 +59,8 @@ public class BabiesGamePlay : GameState
 	/// </summary>
 	private IEnumerator ChangeState (string name)
 	{
-		// A second tap inside this half second starts another coroutine, and ChangeState would
-		// then run once for each tap.
+		// A second tap inside this half second starts another coroutine, which Exit stops when the
+		// first one changes state, so ChangeState runs once.
 		yield return new WaitForSeconds(0.5f);
 		// The name has the form "Babies/<n>", with n from 1 to 15, and is passed on to the
 		// GamePlay state to pick the level.
@@ -504,6 +504,8 @@ public class BabiesGamePlay : GameState
 		{
 			text15.destroy();		
 		}
+		// Cleared, so that a label is not destroyed again once its level is finished and ScreenOne makes none.
+		text1 = text2 = text3 = text4 = text5 = text6 = text7 = text8 = text9 = text10 = text11 = text12 = text13 = text14 = text15 = null;
 		backgroundSprite.destroy();
 		backButton.destroy(); 
 	}
@@ -528,6 +530,7 @@ public class BabiesGamePlay : GameState
 		backButton.onTouchUpInside += (UIButton sender)=>{
 			// Returns to the level list with no delay, unlike the level buttons. Exit runs as part
 			// of the state change and frees this screen's objects.
+			gameManager.IsLoading = false;
 			gameManager.ChangeState(GameManager.State.Levels);	
 		};
 		ScreenOne();
@@ -556,6 +559,9 @@ public class BabiesGamePlay : GameState
 	/// </summary>
 	public override void Exit()
 	{
+		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
+		// and none opens after back.
+		gameManager.StopAllCoroutines();
 		DestoryAll();
 	}
 	

@@ -37,8 +37,8 @@ public class CitiesGamePlay : GameState {
     /// the form "Cities/&lt;n&gt;".
     /// </summary>
     IEnumerator ChangeState(string name) {
-        // Each tap starts a new coroutine, so several taps inside the half second each queue their
-        // own ChangeState call.
+        // Each tap starts a new coroutine; the first to end changes state, and Exit then stops the
+        // others.
         yield return new WaitForSeconds (0.5f);
         gameManager.ChangeState (GameManager.State.GamePlay, name);
     }
@@ -419,6 +419,8 @@ public class CitiesGamePlay : GameState {
             text14.destroy();
         if (text15 != null)
             text15.destroy();
+        // Cleared, so that a label is not destroyed again once its level is finished and ScreenOne makes none.
+        text1 = text2 = text3 = text4 = text5 = text6 = text7 = text8 = text9 = text10 = text11 = text12 = text13 = text14 = text15 = null;
 		// Background and back button come from Init, not ScreenOne, but they are torn down here as
 		// well, so Exit has a single cleanup path.
 		backgroundSprite.destroy ();
@@ -441,8 +443,9 @@ public class CitiesGamePlay : GameState {
 		backButton.touchDownSound = gameManager.buttonSound;
         backButton.positionFromTopLeft(0f, 0f);
         backButton.onTouchUpInside += (sender) => {
-			// Goes back to the level-list state at once, with no delay and without setting
-			// IsLoading, unlike the level buttons.
+			// Goes back to the level-list state at once, with no delay, unlike the level buttons,
+			// and clears the IsLoading that a level tap may have set.
+			gameManager.IsLoading = false;
 			gameManager.ChangeState(GameManager.State.Levels);
 		};
         ScreenOne();
@@ -460,6 +463,9 @@ public class CitiesGamePlay : GameState {
     /// in DestoryAll.
     /// </summary>
     public override void Exit() {
+        // Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
+        // and none opens after back.
+        gameManager.StopAllCoroutines();
         DestoryAll();
     }
 }

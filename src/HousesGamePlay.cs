@@ -440,6 +440,8 @@ public class HousesGamePlay : GameState {
 		if(text15 != null){
 			text15.destroy ();
 		}
+		// Cleared, so that a label is not destroyed again once its level is finished and ScreenOne makes none.
+		text1 = text2 = text3 = text4 = text5 = text6 = text7 = text8 = text9 = text10 = text11 = text12 = text13 = text14 = text15 = null;
 
 		// The background and back button come from Init, not ScreenOne, but they are released here
 		// too, so Exit is the single teardown point.
@@ -464,6 +466,7 @@ public class HousesGamePlay : GameState {
 		// Back switches state at once with no delay, unlike the level buttons. Exit then destroys
 		// this screen, including the button that fired.
 		backButton.onTouchUpInside += (UIButton sender) => {
+			gameManager.IsLoading = false;
 			gameManager.ChangeState(GameManager.State.Levels);
 		};
 		// The background is added first so the grid built here is created after it.
@@ -493,6 +496,9 @@ public class HousesGamePlay : GameState {
 	
 	public override void Exit()
 	{
+		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
+		// and none opens after back.
+		gameManager.StopAllCoroutines();
 		// Every element must be released here, or it will stay on top of the next state's UI.
 		DestoryAll ();
 	}

@@ -72,7 +72,7 @@ public class IslandsGamePlay : GameState
 	
 	/// <summary>
 	/// Waits half a second, then switches to GamePlay with a level path such as "Islands/7". The
-	/// coroutine runs on gameManager, so it keeps going after this state's widgets are destroyed.
+	/// coroutine runs on gameManager, so Exit stops any that is still waiting.
 	/// </summary>
 	IEnumerator ChangeState (string name)
 	{
@@ -468,6 +468,8 @@ public class IslandsGamePlay : GameState
 			text14.destroy ();
 		if (text15 != null)
 			text15.destroy ();
+		// Cleared, so that a label is not destroyed again once its level is finished and ScreenOne makes none.
+		text1 = text2 = text3 = text4 = text5 = text6 = text7 = text8 = text9 = text10 = text11 = text12 = text13 = text14 = text15 = null;
 		
 		backgroundSprite.destroy ();
 		backButton.destroy ();
@@ -493,8 +495,9 @@ public class IslandsGamePlay : GameState
 		backButton.touchDownSound = gameManager.buttonSound;
 		backButton.positionFromTopLeft (0f, 0f);
 		backButton.onTouchUpInside += delegate(UIButton sender) {
-			// Goes back to the Levels state straight away, with no delay and no IsLoading flag,
-			// unlike the level buttons.
+			// Goes back to the Levels state straight away, with no delay, unlike the level buttons,
+			// and clears the IsLoading flag that a level tap may have set.
+			gameManager.IsLoading = false;
 			gameManager.ChangeState (GameManager.State.Levels);
 		};
 		// Runs last so the level buttons are created after the background sprite and the back
@@ -525,6 +528,9 @@ public class IslandsGamePlay : GameState
 	// For clearing all the values
 	public override void Exit ()
 	{
+		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
+		// and none opens after back.
+		gameManager.StopAllCoroutines();
 	
 		// All widgets are removed here. Handlers on destroyed buttons do not need to be detached
 		// separately, because this state creates a fresh set on every Init.

@@ -99,7 +99,7 @@ public class KidGamePlay : GameState {
      
         // IsLoading is set before the delayed switch starts. The coroutine runs on gameManager
         // because this state is not a MonoBehaviour and cannot start coroutines itself. A second
-        // tap during the half-second delay starts a second switch.
+        // tap during the half-second delay starts a second switch, which Exit stops.
         btn1.onTouchUpInside += (sender) => {
             gameManager.IsLoading = true;
             gameManager.StartCoroutine(ChangeState("Kids/1"));
@@ -553,6 +553,8 @@ public class KidGamePlay : GameState {
         {
             text15.destroy();
         }
+        // Cleared, so that a label is not destroyed again once its level is finished and ScreenOne makes none.
+        text1 = text2 = text3 = text4 = text5 = text6 = text7 = text8 = text9 = text10 = text11 = text12 = text13 = text14 = text15 = null;
 
         // The background and back button are created in Init rather than ScreenOne, but they are
         // torn down here together with the rest.
@@ -585,8 +587,9 @@ public class KidGamePlay : GameState {
         backButton.positionFromTopLeft (0,0);
 		backButton.onTouchUpInside += (sender) =>{
 		
-			// Goes back to level selection straight away, without the half-second delay or the
-			// IsLoading flag used by the level buttons.
+			// Goes back to level selection straight away, without the half-second delay used by the
+			// level buttons, and clears the IsLoading flag that they set.
+			gameManager.IsLoading = false;
 			gameManager.ChangeState(GameManager.State.Levels);
 		};
 		// The grid is built last, so its buttons are created after the background.
@@ -621,6 +624,9 @@ public class KidGamePlay : GameState {
 	/// through a level loading.
 	/// </summary>
 	public override void Exit(){
+		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
+		// and none opens after back.
+		gameManager.StopAllCoroutines();
 		DestoryAll();
 	}
 	

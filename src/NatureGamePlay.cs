@@ -65,8 +65,8 @@ public class NatureGamePlay : GameState{
 	/// </summary>
 	IEnumerator ChangeState(string name)
 	{
-		// Nothing stops a second tap during this delay from starting another coroutine and a
-		// second ChangeState call for a different level.
+		// A second tap during this delay starts another coroutine, which Exit stops when the first
+		// one changes state.
 		yield return new WaitForSeconds(0.5f);
 		gameManager.ChangeState(GameManager.State.GamePlay,name);
 	}
@@ -432,7 +432,7 @@ public class NatureGamePlay : GameState{
 	void DestoryAll()
 	{
 		// Calling this twice, or before Init, would call destroy on destroyed or null buttons,
-		// since nothing here clears the references.
+		// since nothing here clears the button references.
 		btn1.destroy();
 		btn2.destroy();
 		btn3.destroy();
@@ -511,6 +511,8 @@ public class NatureGamePlay : GameState{
 		{
 			text15.destroy();
 		}
+		// Cleared, so that a label is not destroyed again once its level is finished and ScreenOne makes none.
+		text1 = text2 = text3 = text4 = text5 = text6 = text7 = text8 = text9 = text10 = text11 = text12 = text13 = text14 = text15 = null;
 		// The background and back button come from Init rather than ScreenOne, so they are freed
 		// last.
 		backgroundSprite.destroy();
@@ -534,9 +536,10 @@ public class NatureGamePlay : GameState{
 		backButton.touchDownSound = gameManager.buttonSound;
 		backButton.positionFromTopLeft(0,0);
 
-		// Returns to the category list at once with no delay and without setting IsLoading; Exit
+		// Returns to the category list at once with no delay and clears IsLoading; Exit
 		// is expected to run on the state change and clear this screen.
 		backButton.onTouchUpInside += (sender) => {
+				gameManager.IsLoading = false;
 				gameManager.ChangeState(GameManager.State.Levels);
 		};
 
@@ -572,6 +575,9 @@ public class NatureGamePlay : GameState{
 	/// </summary>
 	public override void Exit()
 	{
+		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
+		// and none opens after back.
+		gameManager.StopAllCoroutines();
 		DestoryAll();
 	}
 #endregion	

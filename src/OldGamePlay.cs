@@ -538,6 +538,8 @@ public class OldGamePlay : GameState
 		{
 			text15.destroy();
 		}
+		// Cleared, so that a label is not destroyed again once its level is finished and ScreenOne makes none.
+		text1 = text2 = text3 = text4 = text5 = text6 = text7 = text8 = text9 = text10 = text11 = text12 = text13 = text14 = text15 = null;
 		// The background and back button come from Init rather than ScreenOne, so they are
 		// destroyed last here.
 		backgroundSprite.destroy ();
@@ -565,7 +567,8 @@ public class OldGamePlay : GameState
 		backButton.onTouchUpInside += (UIButton sender) =>
 		{
 			// Goes straight back to the level list with no delay, unlike the level buttons, and
-			// does not touch IsLoading.
+			// clears the IsLoading that a level tap may have set.
+			gameManager.IsLoading = false;
 			gameManager.ChangeState(GameManager.State.Levels);
 		};		
 		
@@ -596,6 +599,9 @@ public class OldGamePlay : GameState
 	/// </summary>
 	public override void Exit ()
 	{
+		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
+		// and none opens after back.
+		gameManager.StopAllCoroutines();
 		DestoryAll();
 	}
 	#endregion

@@ -112,7 +112,7 @@ public class VampireGamePlay : GameState
 		btn1.onTouchUpInside += delegate(UIButton sender) {
 			// The loading flag is set at once on tap, while the state change itself is deferred by
 			// the coroutine. A second tap inside the half-second window starts another coroutine,
-			// because nothing here checks the flag first.
+			// because nothing here checks the flag first; Exit stops it.
 			gameManager.IsLoading = true;
 				gameManager.StartCoroutine(ChangeState("Vampires/1"));
 		};
@@ -496,6 +496,8 @@ public class VampireGamePlay : GameState
 		 text14.destroy();
 		if(text15 != null)
 		 text15.destroy();
+		// Cleared, so that a label is not destroyed again once its level is finished and ScreenOne makes none.
+		text1 = text2 = text3 = text4 = text5 = text6 = text7 = text8 = text9 = text10 = text11 = text12 = text13 = text14 = text15 = null;
 
 		backgroundSprite.destroy();
 		backButton.destroy();
@@ -523,6 +525,7 @@ public class VampireGamePlay : GameState
 		backButton.positionFromTopLeft(0, 0);
 		backButton.onTouchUpInside += delegate(UIButton sender){
 			// The back button switches state immediately, with no delay, unlike the level buttons.
+			gameManager.IsLoading = false;
 			gameManager.ChangeState(GameManager.State.Levels);
 		};
 
@@ -547,6 +550,9 @@ public class VampireGamePlay : GameState
 
 	public override void Exit()
 	{
+		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
+		// and none opens after back.
+		gameManager.StopAllCoroutines();
 		// Everything created in Init must be destroyed here, or it stays on screen after the state
 		// changes.
 		DestoryAll();

@@ -490,6 +490,8 @@ public class VillagesGamePlay : GameState
 			text14.destroy();
 		if(text15 != null)
 			text15.destroy();
+		// Cleared, so that a label is not destroyed again once its level is finished and ScreenOne makes none.
+		text1 = text2 = text3 = text4 = text5 = text6 = text7 = text8 = text9 = text10 = text11 = text12 = text13 = text14 = text15 = null;
 	
 		backgroundSprite.destroy();
 		backButton.destroy();
@@ -515,9 +517,10 @@ public class VillagesGamePlay : GameState
 		backButton.touchDownSound = gameManager.buttonSound;
 		backButton.positionFromTopLeft(0f,0f);
 		
-		// Going back switches state right away, without the delay or the loading flag used for
-		// level taps.
+		// Going back switches state right away, without the delay used for level taps, and
+		// clears their loading flag.
 		backButton.onTouchUpInside += (sender)=> {
+			gameManager.IsLoading = false;
 			gameManager.ChangeState(GameManager.State.Levels);
 		};
 		
@@ -553,6 +556,9 @@ public class VillagesGamePlay : GameState
 	/// </summary>
 	public override void Exit ()
 	{
+		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
+		// and none opens after back.
+		gameManager.StopAllCoroutines();
 		DestoryAll();
 	}
 }

@@ -98,6 +98,19 @@ public class MenuTests
     }
 
     [Fact]
+    public void OnlyTheFirstOfTwoQuickTapsOpensItsPicture()
+    {
+        GameManager game = Player.Start();
+        Player.Tap(game, "playBtn.png", 2);
+        Player.Tap(game, "Babies.png");
+
+        Player.TapText(game, "1", 0);
+        Player.TapText(game, "2", 3);
+
+        Assert.Contains("Babies/1", Player.Drawn());
+    }
+
+    [Fact]
     public void BackOnAPictureScreenReturnsToTheCategories()
     {
         GameManager game = Player.Start();
