@@ -67,8 +67,7 @@ public class MenuTests
         GameManager game = Player.Start();
 
         Assert.Contains("ad: more-games link opened", Player.Output(() => Player.Tap(game, "MoreGames.png")));
-        Player.Tap(game, "playBtn.png", 2);
-        Player.Tap(game, "Islands.png");
+        Player.OpenCategory(game, "Islands.png");
         Assert.Contains("ad: full-screen ad", Player.Output(() => Player.Tap(game, "TopGames.png")));
         Assert.Contains("TopGames.png", Player.Frames(game));
     }
@@ -101,8 +100,7 @@ public class MenuTests
     public void OnlyTheFirstOfTwoQuickTapsOpensItsPicture()
     {
         GameManager game = Player.Start();
-        Player.Tap(game, "playBtn.png", 2);
-        Player.Tap(game, "Babies.png");
+        Player.OpenCategory(game, "Babies.png");
 
         Player.TapText(game, "1", 0);
         Player.TapText(game, "2", 3);
@@ -114,9 +112,7 @@ public class MenuTests
     public void BackOnAPictureScreenReturnsToTheCategories()
     {
         GameManager game = Player.Start();
-        Player.Tap(game, "playBtn.png", 2);
-
-        Player.Tap(game, "Babies.png");
+        Player.OpenCategory(game, "Babies.png");
         Player.Tap(game, "BackBtn.png", 2);
 
         Assert.Contains("Babies.png", Player.Frames(game));

@@ -16,8 +16,7 @@ public class PlayTests
     public void PickingAPictureShowsLoadingThenItsPuzzle()
     {
         GameManager game = Player.Start();
-        Player.Tap(game, "playBtn.png", 2);
-        Player.Tap(game, "Old.png");
+        Player.OpenCategory(game, "Old.png");
 
         Player.TapText(game, "3", 1);
         Assert.Equal("Loading", Player.Drawn().Last());

@@ -102,11 +102,17 @@ static class Player
         return swaps;
     }
 
-    /// <summary>From the main menu to the puzzle of a picture of a category, loading over.</summary>
-    public static void OpenPicture(GameManager game, string category, string number)
+    /// <summary>From the main menu to the picture screen of a category.</summary>
+    public static void OpenCategory(GameManager game, string category)
     {
         Tap(game, "playBtn.png", 2);
         Tap(game, category, 1);
+    }
+
+    /// <summary>From the main menu to the puzzle of a picture of a category, loading over.</summary>
+    public static void OpenPicture(GameManager game, string category, string number)
+    {
+        OpenCategory(game, category);
         TapText(game, number, 3);
     }
 }
