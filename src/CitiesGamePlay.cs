@@ -387,8 +387,6 @@ public class CitiesGamePlay : GameState {
 		btn14.destroy ();
 		btn15.destroy ();
 		topGameBtn.destroy ();
-        // Text fields are never reset to null here. If this state object is reused, a field could
-        // still point to a text already destroyed on an earlier pass.
         if(text1!=null) 
             text1.destroy();
         if (text2 != null)

@@ -490,9 +490,6 @@ public class KidGamePlay : GameState {
         btn14.destroy();
         btn15.destroy();
         topGameBtn.destroy();
-        // The label fields are never reset to null after being destroyed. If Exit ran after a
-        // later Init in which the level had been finished, the old label would be destroyed a
-        // second time.
         if (text1 != null)
         {
             text1.destroy();

@@ -449,8 +449,6 @@ public class NatureGamePlay : GameState{
 		btn14.destroy();
 		btn15.destroy();
 		topGameBtn.destroy();
-		// A label left over from a previous visit would still be non-null here and be destroyed
-		// again, because the fields are never reset to null after destruction.
 		if(text1 != null)
 		{
 			text1.destroy();

@@ -62,8 +62,7 @@ public class VampireGamePlay : GameState
 
 	/// <summary>
 	/// Waits half a second of scaled game time before switching to the gameplay state with the
-	/// given level path. Because it runs on the game manager, it keeps going after this state's
-	/// buttons are destroyed.
+	/// given level path. It runs on the game manager, and Exit stops it while it still waits.
 	/// </summary>
 	IEnumerator ChangeState(string name)
 	{
