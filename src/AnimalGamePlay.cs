@@ -71,7 +71,7 @@ public class AnimalGamePlay: GameState
 		// A stored value of exactly 1 marks the level as finished. A finished level gets the
 		// "12.png" image and no number label, so its textN field stays null. Any other value,
 		// including a key that was never set, gives the numbered "10.png" button.
-		if(gameManager.GetPrayerPrefsInfo("Animal1")==1)
+		if(gameManager.GetPlayerPrefsInfo("Animal1")==1)
 		{
 			btn1 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn1.positionFromTopLeft(0.15f,0.08f);
@@ -102,7 +102,7 @@ public class AnimalGamePlay: GameState
 
 
 
-		if(gameManager.GetPrayerPrefsInfo("Animal2")==1)
+		if(gameManager.GetPlayerPrefsInfo("Animal2")==1)
 		{
 			
 			btn2 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
@@ -125,7 +125,7 @@ public class AnimalGamePlay: GameState
 		};
 		btn2.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Animal3")==1)
+		if(gameManager.GetPlayerPrefsInfo("Animal3")==1)
 		{
 			btn3 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn3.positionFromTopLeft(0.15f,0.435f);
@@ -148,7 +148,7 @@ public class AnimalGamePlay: GameState
 		};
 		btn3.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Animal4")==1)
+		if(gameManager.GetPlayerPrefsInfo("Animal4")==1)
 		{
 			btn4 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn4.positionFromTopLeft(0.15f,0.6125f);
@@ -171,7 +171,7 @@ public class AnimalGamePlay: GameState
 		};
 		btn4.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Animal5")==1 )
+		if(gameManager.GetPlayerPrefsInfo("Animal5")==1 )
 		{
 			btn5 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn5.positionFromTopLeft(0.15f,0.79f);
@@ -193,7 +193,7 @@ public class AnimalGamePlay: GameState
 		};
 		btn5.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Animal6")==1)
+		if(gameManager.GetPlayerPrefsInfo("Animal6")==1)
 		{
 			btn6 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn6.positionFromTopLeft(0.35f,0.08f);
@@ -216,7 +216,7 @@ public class AnimalGamePlay: GameState
 		btn6.touchDownSound = gameManager.buttonSound;
 
 
-		if(gameManager.GetPrayerPrefsInfo("Animal7")==1)
+		if(gameManager.GetPlayerPrefsInfo("Animal7")==1)
 		{
 			btn7 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn7.positionFromTopLeft(0.35f,0.2575f);
@@ -238,7 +238,7 @@ public class AnimalGamePlay: GameState
 		};
 		btn7.touchDownSound = gameManager.buttonSound;
 
-		if( gameManager.GetPrayerPrefsInfo("Animal8")==1 )
+		if( gameManager.GetPlayerPrefsInfo("Animal8")==1 )
 		{
 			btn8 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn8.positionFromTopLeft(0.35f,0.435f);
@@ -261,7 +261,7 @@ public class AnimalGamePlay: GameState
 		};
 		btn8.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Animal9")==1)
+		if(gameManager.GetPlayerPrefsInfo("Animal9")==1)
 		{
 			btn9 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn9.positionFromTopLeft(0.35f,0.6125f);
@@ -284,7 +284,7 @@ public class AnimalGamePlay: GameState
 			gameManager.IsLoading = true;
 			gameManager.StartCoroutine(ChangeState("Animal/9"));
 		};
-		if(gameManager.GetPrayerPrefsInfo("Animal10")==1)
+		if(gameManager.GetPlayerPrefsInfo("Animal10")==1)
 		{
 			btn10 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn10.positionFromTopLeft(0.35f,0.79f);
@@ -307,7 +307,7 @@ public class AnimalGamePlay: GameState
 			gameManager.IsLoading = true;
 			gameManager.StartCoroutine(ChangeState("Animal/10"));
 		};
-		if(gameManager.GetPrayerPrefsInfo("Animal11")==1)
+		if(gameManager.GetPlayerPrefsInfo("Animal11")==1)
 		{
 			btn11 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn11.positionFromTopLeft(0.56f,0.08f);
@@ -328,7 +328,7 @@ public class AnimalGamePlay: GameState
 			gameManager.IsLoading = true;
 			gameManager.StartCoroutine(ChangeState("Animal/11"));
 		};
-		if(gameManager.GetPrayerPrefsInfo("Animal12")==1)
+		if(gameManager.GetPlayerPrefsInfo("Animal12")==1)
 		{
 			btn12 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			// 0.257 here versus 0.2575 for buttons 2 and 7. The difference is too small to see on
@@ -353,7 +353,7 @@ public class AnimalGamePlay: GameState
 			gameManager.StartCoroutine(ChangeState("Animal/12"));
 		};
 
-		if(gameManager.GetPrayerPrefsInfo("Animal13")==1)
+		if(gameManager.GetPlayerPrefsInfo("Animal13")==1)
 		{
 			btn13 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn13.positionFromTopLeft(0.56f,0.435f);
@@ -376,7 +376,7 @@ public class AnimalGamePlay: GameState
 		};
 		btn13.touchDownSound = gameManager.buttonSound;
 
-		if( gameManager.GetPrayerPrefsInfo("Animal14")==1)
+		if( gameManager.GetPlayerPrefsInfo("Animal14")==1)
 		{
 			btn14 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn14.positionFromTopLeft(0.56f,0.6125f);
@@ -399,7 +399,7 @@ public class AnimalGamePlay: GameState
 		};
 		btn14.touchDownSound = gameManager.buttonSound;
 
-		if( gameManager.GetPrayerPrefsInfo("Animal15")==1)
+		if( gameManager.GetPlayerPrefsInfo("Animal15")==1)
 		{
 			btn15 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn15.positionFromTopLeft(0.56f,0.79f);

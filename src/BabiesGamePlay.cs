@@ -80,7 +80,7 @@ public class BabiesGamePlay : GameState
 		
 		// A stored value of 1 for "Babies<n>" marks level n as finished. Any other value,
 		// including a missing key, shows the plain button with its number.
-		if(gameManager.GetPrayerPrefsInfo("Babies1") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies1") == 1)
 		{
 			// A finished level uses the completed image and gets no label, so text1 stays null.
 			// DestoryAll depends on this.
@@ -113,7 +113,7 @@ public class BabiesGamePlay : GameState
 		// effect, because both are set before any touch can happen.
 		btn1.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Babies2") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies2") == 1)
 		{
 			btn2 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn2.positionFromTopLeft(0.15f,  0.2575f);
@@ -134,7 +134,7 @@ public class BabiesGamePlay : GameState
 		};
 		btn2.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Babies3") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies3") == 1)
 		{
 			btn3 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn3.positionFromTopLeft(0.15f,  0.435f);
@@ -155,7 +155,7 @@ public class BabiesGamePlay : GameState
 		};
 		btn3.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Babies4") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies4") == 1)
 		{
 			btn4 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn4.positionFromTopLeft(0.15f,  0.6125f);
@@ -176,7 +176,7 @@ public class BabiesGamePlay : GameState
 		};
 		btn4.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Babies5") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies5") == 1)
 		{
 			btn5 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn5.positionFromTopLeft(0.15f,  0.79f);
@@ -197,7 +197,7 @@ public class BabiesGamePlay : GameState
 		};
 		btn5.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Babies6") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies6") == 1)
 		{
 			btn6 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn6.positionFromTopLeft(0.35f, 0.08f);
@@ -218,7 +218,7 @@ public class BabiesGamePlay : GameState
 		};
 		btn6.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Babies7") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies7") == 1)
 		{
 			btn7 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn7.positionFromTopLeft(0.35f, 0.2575f);
@@ -239,7 +239,7 @@ public class BabiesGamePlay : GameState
 		};
 		btn7.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Babies8") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies8") == 1)
 		{
 			btn8 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn8.positionFromTopLeft(0.35f,  0.435f);
@@ -260,7 +260,7 @@ public class BabiesGamePlay : GameState
 		};
 		btn8.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Babies9") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies9") == 1)
 		{
 			btn9 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn9.positionFromTopLeft(0.35f,  0.6125f);
@@ -281,7 +281,7 @@ public class BabiesGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Babies/9"));
 		};
 		
-		if(gameManager.GetPrayerPrefsInfo("Babies10") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies10") == 1)
 		{
 			btn10 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn10.positionFromTopLeft(0.35f,  0.79f);
@@ -302,7 +302,7 @@ public class BabiesGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Babies/10"));
 		};
 
-		if(gameManager.GetPrayerPrefsInfo("Babies11") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies11") == 1)
 		{
 			btn11 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn11.positionFromTopLeft(0.56f, 0.08f);
@@ -323,7 +323,7 @@ public class BabiesGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Babies/11"));
 		};
 
-		if(gameManager.GetPrayerPrefsInfo("Babies12") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies12") == 1)
 		{
 			btn12 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			// This column uses 0.257, while the other rows use 0.2575 for the same column.
@@ -345,7 +345,7 @@ public class BabiesGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Babies/12"));
 		};
 
-		if(gameManager.GetPrayerPrefsInfo("Babies13") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies13") == 1)
 		{
 			btn13 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn13.positionFromTopLeft(0.56f, 0.435f);
@@ -366,7 +366,7 @@ public class BabiesGamePlay : GameState
 		};
 		btn13.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Babies14") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies14") == 1)
 		{
 			btn14 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn14.positionFromTopLeft(0.56f, 0.6125f);
@@ -387,7 +387,7 @@ public class BabiesGamePlay : GameState
 		};
 		btn14.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Babies15") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Babies15") == 1)
 		{
 			btn15 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn15.positionFromTopLeft(0.56f, 0.79f);

@@ -54,7 +54,7 @@ public class CitiesGamePlay : GameState {
         textManager = new UIText(gameManager.fontToolKit, "englishFont", "englishFont.png");
 		// A stored value of exactly 1 means the level is finished. Any other value, including one
 		// that was never saved, shows the numbered button.
-		if (gameManager.GetPrayerPrefsInfo("Cities1") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Cities1") == 1) {
             //CompleteImage
 			btn1 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn1.positionFromTopLeft(0.15f, 0.08f);
@@ -82,7 +82,7 @@ public class CitiesGamePlay : GameState {
 		};
 		btn1.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities2") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities2") == 1) {
             //CompleteImage
 			btn2 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn2.positionFromTopLeft(0.15f, 0.2575f);
@@ -101,7 +101,7 @@ public class CitiesGamePlay : GameState {
 		};
 		btn2.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities3") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities3") == 1) {
             //CompleteImage
 			btn3 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn3.positionFromTopLeft(0.15f, 0.435f);
@@ -120,7 +120,7 @@ public class CitiesGamePlay : GameState {
 		};
 		btn3.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities4") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities4") == 1) {
             //CompleteImage
 			btn4 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn4.positionFromTopLeft(0.15f, 0.6125f);
@@ -139,7 +139,7 @@ public class CitiesGamePlay : GameState {
 		};
 		btn4.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities5") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities5") == 1) {
             //CompleteImage
 			btn5 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn5.positionFromTopLeft(0.15f, 0.79f);
@@ -158,7 +158,7 @@ public class CitiesGamePlay : GameState {
 		};
 		btn5.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities6") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities6") == 1) {
             //CompleteImage
 			btn6 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn6.positionFromTopLeft(0.35f, 0.08f);
@@ -177,7 +177,7 @@ public class CitiesGamePlay : GameState {
 		};
 		btn6.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities7") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities7") == 1) {
             //CompleteImage
 			btn7 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn7.positionFromTopLeft(0.35f, 0.2575f);
@@ -196,7 +196,7 @@ public class CitiesGamePlay : GameState {
 		};
 		btn7.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities8") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities8") == 1) {
             //CompleteImage
 			btn8 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn8.positionFromTopLeft(0.35f, 0.435f);
@@ -215,7 +215,7 @@ public class CitiesGamePlay : GameState {
 		};
 		btn8.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities9") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities9") == 1) {
             //CompleteImage
 			btn9 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn9.positionFromTopLeft(0.35f, 0.6125f);
@@ -236,7 +236,7 @@ public class CitiesGamePlay : GameState {
 			gameManager.StartCoroutine (ChangeState("Cities/9"));
 		};
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities10") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities10") == 1) {
             //CompleteImage
 			btn10 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn10.positionFromTopLeft(0.35f, 0.79f);
@@ -256,7 +256,7 @@ public class CitiesGamePlay : GameState {
 			gameManager.StartCoroutine (ChangeState("Cities/10"));
 		};
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities11") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities11") == 1) {
             //CompleteImage
 			btn11 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn11.positionFromTopLeft(0.56f, 0.08f);
@@ -275,7 +275,7 @@ public class CitiesGamePlay : GameState {
 			gameManager.StartCoroutine (ChangeState("Cities/11"));
 		};
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities12") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities12") == 1) {
             //CompleteImage
 			btn12 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			// 0.257 here, while the matching column in the other rows uses 0.2575.
@@ -295,7 +295,7 @@ public class CitiesGamePlay : GameState {
 			gameManager.StartCoroutine (ChangeState("Cities/12"));
 		};
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities13") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities13") == 1) {
             //CompleteImage
 			btn13 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn13.positionFromTopLeft(0.56f, 0.435f);
@@ -314,7 +314,7 @@ public class CitiesGamePlay : GameState {
 		};
 		btn13.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities14") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities14") == 1) {
             //CompleteImage
 			btn14 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn14.positionFromTopLeft(0.56f, 0.6125f);
@@ -333,7 +333,7 @@ public class CitiesGamePlay : GameState {
 		};
 		btn14.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo ("Cities15") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Cities15") == 1) {
             //CompleteImage
 			btn15 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn15.positionFromTopLeft(0.56f, 0.79f);

@@ -140,14 +140,14 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>Marks a picture, such as "Animal3", as finished.</summary>
-    public void SetPrayerPrefsInfo(string key)
+    public void SetPlayerPrefsInfo(string key)
     {
         PlayerPrefs.SetInt(key, 1);
         PlayerPrefs.Save();
     }
 
     /// <summary>The stored value for the key; 0 when it was never set.</summary>
-    public int GetPrayerPrefsInfo(string key)
+    public int GetPlayerPrefsInfo(string key)
     {
         return PlayerPrefs.GetInt(key, 0);
     }

@@ -494,7 +494,7 @@ public class GamePlay : GameState
     /// </summary>
     void WhenStageClear()
     {
-        gameManager.SetPrayerPrefsInfo(levelname + imageNo);
+        gameManager.SetPlayerPrefsInfo(levelname + imageNo);
     }
 
     #endregion

@@ -50,7 +50,7 @@ public class HousesGamePlay : GameState {
 		// A stored value of exactly 1 marks the level as finished and shows the "12.png" sprite
 		// with no number. Any other value, including a level never played, shows "10.png" with its
 		// number.
-		if(gameManager.GetPrayerPrefsInfo("Houses1")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses1")==1){
 		btn1 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		// Column left edges are 0.08, 0.2575, 0.435, 0.6125 and 0.79 of the screen, about 0.1775
 		// apart. Rows start at 0.15, 0.35 and 0.56 from the top, so button n sits in row (n-1)/5
@@ -84,7 +84,7 @@ public class HousesGamePlay : GameState {
 		};
 		btn1.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Houses2")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses2")==1){
 		btn2 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn2.positionFromTopLeft (0.15f, 0.2575f);	
 		btn2.setSize (btn2.width * gameManager.uiScale.x, btn2.height * gameManager.uiScale.y);
@@ -103,7 +103,7 @@ public class HousesGamePlay : GameState {
 		};
 		btn2.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Houses3")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses3")==1){
 		btn3 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn3.positionFromTopLeft (0.15f, 0.435f);	
 		btn3.setSize (btn3.width * gameManager.uiScale.x, btn3.height * gameManager.uiScale.y);
@@ -122,7 +122,7 @@ public class HousesGamePlay : GameState {
 		};
 		btn3.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Houses4")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses4")==1){
 		
 		btn4 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn4.positionFromTopLeft (0.15f, 0.6125f);	
@@ -142,7 +142,7 @@ public class HousesGamePlay : GameState {
 		};
 		btn4.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Houses5")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses5")==1){
 		btn5 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn5.positionFromTopLeft (0.15f, 0.79f);	
 		btn5.setSize (btn5.width * gameManager.uiScale.x, btn5.height * gameManager.uiScale.y);
@@ -162,7 +162,7 @@ public class HousesGamePlay : GameState {
 		btn5.touchDownSound = gameManager.buttonSound;
 
 
-		if(gameManager.GetPrayerPrefsInfo("Houses6")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses6")==1){
 		btn6 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn6.positionFromTopLeft (0.35f, 0.08f);	
 		btn6.setSize (btn6.width * gameManager.uiScale.x, btn6.height * gameManager.uiScale.y);
@@ -181,7 +181,7 @@ public class HousesGamePlay : GameState {
 		};
 		btn6.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Houses7")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses7")==1){
 		btn7 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn7.positionFromTopLeft (0.35f, 0.2575f);	
 		btn7.setSize (btn7.width * gameManager.uiScale.x, btn7.height * gameManager.uiScale.y);
@@ -200,7 +200,7 @@ public class HousesGamePlay : GameState {
 		};
 		btn7.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Houses8")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses8")==1){
 		btn8 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn8.positionFromTopLeft (0.35f, 0.435f);	
 		btn8.setSize (btn8.width * gameManager.uiScale.x, btn8.height * gameManager.uiScale.y);
@@ -219,7 +219,7 @@ public class HousesGamePlay : GameState {
 		};
 		btn8.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Houses9")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses9")==1){
 		btn9 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn9.positionFromTopLeft (0.35f, 0.6125f);	
 		btn9.setSize (btn9.width * gameManager.uiScale.x, btn9.height * gameManager.uiScale.y);
@@ -240,7 +240,7 @@ public class HousesGamePlay : GameState {
 			gameManager.StartCoroutine(ChangeState("Houses/9"));
 		};
 		
-		if(gameManager.GetPrayerPrefsInfo("Houses10")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses10")==1){
 		btn10 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn10.positionFromTopLeft (0.35f, 0.79f);	
 		btn10.setSize (btn10.width * gameManager.uiScale.x, btn10.height * gameManager.uiScale.y);
@@ -260,7 +260,7 @@ public class HousesGamePlay : GameState {
 			gameManager.StartCoroutine(ChangeState("Houses/10"));
 		};
 
-		if(gameManager.GetPrayerPrefsInfo("Houses11")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses11")==1){
 		btn11 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn11.positionFromTopLeft (0.56f, 0.08f);	
 		btn11.setSize (btn11.width * gameManager.uiScale.x, btn11.height * gameManager.uiScale.y);
@@ -279,7 +279,7 @@ public class HousesGamePlay : GameState {
 			gameManager.StartCoroutine(ChangeState("Houses/11"));
 		};
 		
-		if(gameManager.GetPrayerPrefsInfo("Houses12")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses12")==1){
 		btn12 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		// This column uses 0.257 where the other rows use 0.2575, so it sits a hair further left.
 		btn12.positionFromTopLeft (0.56f, 0.257f);	
@@ -299,7 +299,7 @@ public class HousesGamePlay : GameState {
 			gameManager.StartCoroutine(ChangeState("Houses/12"));
 		};
 		
-		if(gameManager.GetPrayerPrefsInfo("Houses13")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses13")==1){
 		btn13 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn13.positionFromTopLeft (0.56f, 0.435f);	
 		btn13.setSize (btn13.width * gameManager.uiScale.x, btn13.height * gameManager.uiScale.y);
@@ -318,7 +318,7 @@ public class HousesGamePlay : GameState {
 		};	
 		btn13.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Houses14")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses14")==1){
 		btn14 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn14.positionFromTopLeft (0.56f, 0.6125f);	
 		btn14.setSize (btn14.width * gameManager.uiScale.x, btn14.height * gameManager.uiScale.y);
@@ -337,7 +337,7 @@ public class HousesGamePlay : GameState {
 		};
 		btn14.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Houses15")==1){
+		if(gameManager.GetPlayerPrefsInfo("Houses15")==1){
 		btn15 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 		btn15.positionFromTopLeft (0.56f, 0.79f);	
 		btn15.setSize (btn15.width * gameManager.uiScale.x, btn15.height * gameManager.uiScale.y);

@@ -87,7 +87,7 @@ public class IslandsGamePlay : GameState
 		textManager = new UIText (gameManager.fontToolKit, "englishFont", "englishFont.png");
 		// A saved value of exactly 1 selects "12.png" with no number label. Any other value,
 		// including a level that was never saved, selects "10.png" with a number drawn on it.
-		if (gameManager.GetPrayerPrefsInfo ("Islands1") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands1") == 1) {
 			btn1 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			// Layout is a 3 x 5 grid in screen fractions. Rows sit at 0.15, 0.35 and 0.56 from the
 			// top, and columns at 0.08, 0.2575, 0.435, 0.6125 and 0.79 from the left, about 0.1775
@@ -117,7 +117,7 @@ public class IslandsGamePlay : GameState
 			gameManager.StartCoroutine (ChangeState ("Islands/1"));
 		};
 		btn1.touchDownSound = gameManager.buttonSound;
-		if (gameManager.GetPrayerPrefsInfo ("Islands2") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands2") == 1) {
 			btn2 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn2.positionFromTopLeft (0.15f, 0.2575f);
 			btn2.setSize (btn2.width * gameManager.uiScale.x, btn2.height * gameManager.uiScale.y);
@@ -135,7 +135,7 @@ public class IslandsGamePlay : GameState
 			gameManager.StartCoroutine (ChangeState ("Islands/2"));
 		};
 		btn2.touchDownSound = gameManager.buttonSound;
-		if (gameManager.GetPrayerPrefsInfo ("Islands3") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands3") == 1) {
 			btn3 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn3.positionFromTopLeft (0.15f, 0.435f);
 			btn3.setSize (btn3.width * gameManager.uiScale.x, btn3.height * gameManager.uiScale.y);
@@ -153,7 +153,7 @@ public class IslandsGamePlay : GameState
 			gameManager.StartCoroutine (ChangeState ("Islands/3"));
 		};
 		btn3.touchDownSound = gameManager.buttonSound;
-		if (gameManager.GetPrayerPrefsInfo ("Islands4") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands4") == 1) {
 			btn4 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn4.positionFromTopLeft (0.15f, 0.6125f);
 			btn4.setSize (btn4.width * gameManager.uiScale.x, btn4.height * gameManager.uiScale.y);
@@ -172,7 +172,7 @@ public class IslandsGamePlay : GameState
 			gameManager.StartCoroutine (ChangeState ("Islands/4"));
 		};
 		btn4.touchDownSound = gameManager.buttonSound;
-		if (gameManager.GetPrayerPrefsInfo ("Islands5") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands5") == 1) {
 			btn5 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn5.positionFromTopLeft (0.15f, 0.790f);
 			btn5.setSize (btn5.width * gameManager.uiScale.x, btn5.height * gameManager.uiScale.y);
@@ -192,7 +192,7 @@ public class IslandsGamePlay : GameState
 		};
 		btn5.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo ("Islands6") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands6") == 1) {
 			btn6 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn6.positionFromTopLeft (0.35f, 0.08f);
 			btn6.setSize (btn6.width * gameManager.uiScale.x, btn6.height * gameManager.uiScale.y);
@@ -213,7 +213,7 @@ public class IslandsGamePlay : GameState
 		
 		btn6.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo ("Islands7") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands7") == 1) {
 			btn7 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn7.positionFromTopLeft (0.35f, 0.2575f);
 			btn7.setSize (btn7.width * gameManager.uiScale.x, btn7.height * gameManager.uiScale.y);
@@ -234,7 +234,7 @@ public class IslandsGamePlay : GameState
 		
 		btn7.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo ("Islands8") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands8") == 1) {
 			btn8 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn8.positionFromTopLeft (0.35f, 0.435f);
 			btn8.setSize (btn8.width * gameManager.uiScale.x, btn8.height * gameManager.uiScale.y);
@@ -254,7 +254,7 @@ public class IslandsGamePlay : GameState
 		
 		btn8.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo ("Islands9") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands9") == 1) {
 			btn9 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn9.positionFromTopLeft (0.35f, 0.6125f);
 			btn9.setSize (btn9.width * gameManager.uiScale.x, btn9.height * gameManager.uiScale.y);
@@ -274,7 +274,7 @@ public class IslandsGamePlay : GameState
 			gameManager.StartCoroutine (ChangeState ("Islands/9"));
 		};
 		
-		if (gameManager.GetPrayerPrefsInfo ("Islands10") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands10") == 1) {
 			btn10 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn10.positionFromTopLeft (0.35f, 0.790f);
 			btn10.setSize (btn10.width * gameManager.uiScale.x, btn10.height * gameManager.uiScale.y);
@@ -296,7 +296,7 @@ public class IslandsGamePlay : GameState
 			gameManager.StartCoroutine (ChangeState ("Islands/10"));
 		};
 		
-		if (gameManager.GetPrayerPrefsInfo ("Islands11") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands11") == 1) {
 			btn11 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn11.positionFromTopLeft (0.56f, 0.08f);
 			btn11.setSize (btn11.width * gameManager.uiScale.x, btn11.height * gameManager.uiScale.y);
@@ -315,7 +315,7 @@ public class IslandsGamePlay : GameState
 			gameManager.StartCoroutine (ChangeState ("Islands/11"));
 		};
 		
-		if (gameManager.GetPrayerPrefsInfo ("Islands12") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands12") == 1) {
 			btn12 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			// This column is 0.257 here but 0.2575 in the rows above, a difference of 0.0005 of
 			// screen width.
@@ -339,7 +339,7 @@ public class IslandsGamePlay : GameState
 		
 		
 
-		if (gameManager.GetPrayerPrefsInfo ("Islands13") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands13") == 1) {
 			btn13 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn13.positionFromTopLeft (0.56f, 0.435f);
 			btn13.setSize (btn13.width * gameManager.uiScale.x, btn13.height * gameManager.uiScale.y);
@@ -358,7 +358,7 @@ public class IslandsGamePlay : GameState
 		};
 		btn13.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo ("Islands14") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands14") == 1) {
 			btn14 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn14.positionFromTopLeft (0.56f, 0.6125f);
 			btn14.setSize (btn14.width * gameManager.uiScale.x, btn14.height * gameManager.uiScale.y);
@@ -377,7 +377,7 @@ public class IslandsGamePlay : GameState
 		};
 		btn14.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo ("Islands15") == 1) {
+		if (gameManager.GetPlayerPrefsInfo ("Islands15") == 1) {
 			btn15 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn15.positionFromTopLeft (0.56f, 0.7900f);
 			btn15.setSize (btn15.width * gameManager.uiScale.x, btn15.height * gameManager.uiScale.y);

@@ -75,7 +75,7 @@ public class KidGamePlay : GameState {
         // A stored value of exactly 1 means the level is finished and shows the "12.png" badge
         // with no number. Any other value, including a key that was never set, shows the plain
         // "10.png" tile with its number.
-        if (gameManager.GetPrayerPrefsInfo ("Kids1") == 1) {
+        if (gameManager.GetPlayerPrefsInfo ("Kids1") == 1) {
 			btn1 = UIButton.create (gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn1.positionFromTopLeft (0.15f, 0.08f);
             // The size is scaled after positioning, on every button, so the grid scales with
@@ -109,7 +109,7 @@ public class KidGamePlay : GameState {
 
         // Second Level
 
-        if (gameManager.GetPrayerPrefsInfo ("Kids2") == 1) {
+        if (gameManager.GetPlayerPrefsInfo ("Kids2") == 1) {
             btn2 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn2.positionFromTopLeft(0.15f, 0.2575f);
             btn2.setSize(btn2.width * gameManager.uiScale.x, btn2.height * gameManager.uiScale.y);
@@ -135,7 +135,7 @@ public class KidGamePlay : GameState {
 
         // third Level
 
-        if (gameManager.GetPrayerPrefsInfo ("Kids3") == 1) {
+        if (gameManager.GetPlayerPrefsInfo ("Kids3") == 1) {
             btn3 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn3.positionFromTopLeft(0.15f, 0.435f);
             btn3.setSize(btn3.width * gameManager.uiScale.x, btn3.height * gameManager.uiScale.y);
@@ -158,7 +158,7 @@ public class KidGamePlay : GameState {
         btn3.touchDownSound = gameManager.buttonSound;
         // 4th level
 
-        if (gameManager.GetPrayerPrefsInfo("Kids4") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids4") == 1)
         {
             btn4 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn4.positionFromTopLeft(0.15f, 0.6125f);
@@ -185,7 +185,7 @@ public class KidGamePlay : GameState {
 
         // 5th level
 
-        if (gameManager.GetPrayerPrefsInfo("Kids5") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids5") == 1)
         {
             btn5 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn5.positionFromTopLeft(0.15f, 0.79f);
@@ -209,7 +209,7 @@ public class KidGamePlay : GameState {
 
         // 6th level
 
-        if (gameManager.GetPrayerPrefsInfo("Kids6") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids6") == 1)
         {
             btn6 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn6.positionFromTopLeft(0.35f, 0.08f);
@@ -235,7 +235,7 @@ public class KidGamePlay : GameState {
 
         // 7th level
 
-        if (gameManager.GetPrayerPrefsInfo("Kids7") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids7") == 1)
         {
             btn7 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn7.positionFromTopLeft(0.35f, 0.2575f);
@@ -260,7 +260,7 @@ public class KidGamePlay : GameState {
 
         // 8th level
 
-        if (gameManager.GetPrayerPrefsInfo("Kids8") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids8") == 1)
         {
             btn8 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn8.positionFromTopLeft(0.35f, 0.435f);
@@ -286,7 +286,7 @@ public class KidGamePlay : GameState {
 
         // 9th level
 
-        if (gameManager.GetPrayerPrefsInfo("Kids9") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids9") == 1)
         {
             btn9 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn9.positionFromTopLeft(0.35f, 0.6125f);
@@ -311,7 +311,7 @@ public class KidGamePlay : GameState {
         };
 
         // 10th Level
-        if (gameManager.GetPrayerPrefsInfo("Kids10") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids10") == 1)
         {
             btn10 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn10.positionFromTopLeft(0.35f, 0.79f);
@@ -336,7 +336,7 @@ public class KidGamePlay : GameState {
         };
 
         // 11th level
-        if (gameManager.GetPrayerPrefsInfo("Kids11") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids11") == 1)
         {
             btn11 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn11.positionFromTopLeft(0.56f, 0.08f);
@@ -359,7 +359,7 @@ public class KidGamePlay : GameState {
         };
 
         // 12th level
-        if (gameManager.GetPrayerPrefsInfo("Kids12") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids12") == 1)
         {
             btn12 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             // This column is 0.257, while the other rows use 0.2575.
@@ -384,7 +384,7 @@ public class KidGamePlay : GameState {
         };
 
         // 13th level
-        if (gameManager.GetPrayerPrefsInfo("Kids13") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids13") == 1)
         {
             btn13 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn13.positionFromTopLeft(0.56f, 0.435f);
@@ -407,7 +407,7 @@ public class KidGamePlay : GameState {
         btn13.touchDownSound = gameManager.buttonSound;
 
         // 14th level
-        if (gameManager.GetPrayerPrefsInfo("Kids14") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids14") == 1)
         {
             btn14 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn14.positionFromTopLeft(0.56f, 0.6125f);
@@ -430,7 +430,7 @@ public class KidGamePlay : GameState {
         btn14.touchDownSound = gameManager.buttonSound;
 
         // 15th level
-        if (gameManager.GetPrayerPrefsInfo("Kids15") == 1)
+        if (gameManager.GetPlayerPrefsInfo("Kids15") == 1)
         {
             btn15 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
             btn15.positionFromTopLeft(0.56f, 0.79f);

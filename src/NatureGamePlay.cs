@@ -81,7 +81,7 @@ public class NatureGamePlay : GameState{
 		// The text manager is created here rather than in Init, so it exists before any number
 		// label is added below.
 		textManager = new UIText(gameManager.fontToolKit,"englishFont","englishFont.png");
-		if(gameManager.GetPrayerPrefsInfo("Nature1") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature1") == 1)
 		{
 			btn1 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			// Grid columns sit at x = 0.08, 0.2575, 0.435, 0.6125, 0.79 of the screen (steps of
@@ -112,7 +112,7 @@ public class NatureGamePlay : GameState{
 		};
 		btn1.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Nature2") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature2") == 1)
 		{
 			btn2 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn2.positionFromTopLeft(0.15f,0.2575f);
@@ -133,7 +133,7 @@ public class NatureGamePlay : GameState{
 		};
 		btn2.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Nature3") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature3") == 1)
 		{
 			btn3 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn3.positionFromTopLeft(0.15f,0.435f);
@@ -154,7 +154,7 @@ public class NatureGamePlay : GameState{
 		};
 		btn3.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Nature4") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature4") == 1)
 		{
 			btn4 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn4.positionFromTopLeft(0.15f,0.6125f);
@@ -175,7 +175,7 @@ public class NatureGamePlay : GameState{
 		};
 		btn4.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Nature5") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature5") == 1)
 		{
 			btn5 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn5.positionFromTopLeft(0.15f,0.79f);
@@ -196,7 +196,7 @@ public class NatureGamePlay : GameState{
 		};
 		btn5.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Nature6") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature6") == 1)
 		{
 			btn6 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn6.positionFromTopLeft(0.35f,0.08f);
@@ -217,7 +217,7 @@ public class NatureGamePlay : GameState{
 		};
 		btn6.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Nature7") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature7") == 1)
 		{
 			btn7 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn7.positionFromTopLeft(0.35f,0.2575f);
@@ -238,7 +238,7 @@ public class NatureGamePlay : GameState{
 		};
 		btn7.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Nature8") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature8") == 1)
 		{
 			btn8 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn8.positionFromTopLeft(0.35f,0.435f);
@@ -259,7 +259,7 @@ public class NatureGamePlay : GameState{
 		};
 		btn8.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Nature9") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature9") == 1)
 		{
 			btn9 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn9.positionFromTopLeft(0.35f,0.6125f);
@@ -282,7 +282,7 @@ public class NatureGamePlay : GameState{
 			gameManager.StartCoroutine(ChangeState("Nature/9"));
 		};
 
-		if(gameManager.GetPrayerPrefsInfo("Nature10") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature10") == 1)
 		{
 			btn10 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn10.positionFromTopLeft(0.35f,0.79f);
@@ -304,7 +304,7 @@ public class NatureGamePlay : GameState{
 			gameManager.StartCoroutine(ChangeState("Nature/10"));
 		};
 
-		if(gameManager.GetPrayerPrefsInfo("Nature11") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature11") == 1)
 		{
 			btn11 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn11.positionFromTopLeft(0.56f,0.08f);
@@ -325,7 +325,7 @@ public class NatureGamePlay : GameState{
 			gameManager.StartCoroutine(ChangeState("Nature/11"));
 		};
 
-		if(gameManager.GetPrayerPrefsInfo("Nature12") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature12") == 1)
 		{
 			btn12 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			// This row uses 0.257 where the other rows use 0.2575 for the second column.
@@ -347,7 +347,7 @@ public class NatureGamePlay : GameState{
 			gameManager.StartCoroutine(ChangeState("Nature/12"));
 		};
 
-		if(gameManager.GetPrayerPrefsInfo("Nature13") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature13") == 1)
 		{
 			btn13 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn13.positionFromTopLeft(0.56f,0.435f);
@@ -368,7 +368,7 @@ public class NatureGamePlay : GameState{
 		};
 		btn13.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Nature14") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature14") == 1)
 		{
 			btn14 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn14.positionFromTopLeft(0.56f,0.6125f);
@@ -389,7 +389,7 @@ public class NatureGamePlay : GameState{
 		};
 		btn14.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Nature15") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Nature15") == 1)
 		{
 			btn15 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png",0,0);
 			btn15.positionFromTopLeft(0.56f,0.79f);

@@ -87,7 +87,7 @@ public class OldGamePlay : GameState
 
 		// Only the value 1 counts as finished; 0, 2 or any other number falls through to the
 		// numbered branch.
-		if (gameManager.GetPrayerPrefsInfo("Old1")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old1")==1) 
 		{
 			btn1 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			// Columns sit at x = 0.08, 0.2575, 0.435, 0.6125 and 0.79, about 0.1775 apart. Rows
@@ -121,7 +121,7 @@ public class OldGamePlay : GameState
 		};
 		btn1.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo("Old2")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old2")==1) 
 		{
 			btn2 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn2.positionFromTopLeft (0.15f, 0.2575f);
@@ -144,7 +144,7 @@ public class OldGamePlay : GameState
 		};
 		btn2.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo("Old3")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old3")==1) 
 		{
 			btn3 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn3.positionFromTopLeft (0.15f, 0.435f);
@@ -167,7 +167,7 @@ public class OldGamePlay : GameState
 		};
 		btn3.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo("Old4")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old4")==1) 
 		{
 			btn4 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn4.positionFromTopLeft (0.15f, 0.6125f);
@@ -190,7 +190,7 @@ public class OldGamePlay : GameState
 		};
 		btn4.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo("Old5")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old5")==1) 
 		{
 			btn5 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn5.positionFromTopLeft (0.15f, 0.79f);
@@ -213,7 +213,7 @@ public class OldGamePlay : GameState
 		};
 		btn5.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo("Old6")==1)
+		if (gameManager.GetPlayerPrefsInfo("Old6")==1)
 		{
 			btn6 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn6.positionFromTopLeft (0.35f, 0.08f);
@@ -236,7 +236,7 @@ public class OldGamePlay : GameState
 		};
 		btn6.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo("Old7")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old7")==1) 
 		{
 			btn7 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn7.positionFromTopLeft (0.35f, 0.2575f);
@@ -259,7 +259,7 @@ public class OldGamePlay : GameState
 		};
 		btn7.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo("Old8")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old8")==1) 
 		{
 			btn8 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn8.positionFromTopLeft (0.35f, 0.435f);
@@ -282,7 +282,7 @@ public class OldGamePlay : GameState
 		};
 		btn8.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo("Old9")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old9")==1) 
 		{
 			btn9 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn9.positionFromTopLeft (0.35f, 0.6125f);
@@ -305,7 +305,7 @@ public class OldGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Old/9"));
 		};
 		
-		if (gameManager.GetPrayerPrefsInfo("Old10")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old10")==1) 
 		{
 			btn10 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn10.positionFromTopLeft (0.35f, 0.79f);
@@ -329,7 +329,7 @@ public class OldGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Old/10"));
 		};
 		
-		if (gameManager.GetPrayerPrefsInfo("Old11")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old11")==1) 
 		{
 			btn11 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn11.positionFromTopLeft (0.56f, 0.08f);
@@ -352,7 +352,7 @@ public class OldGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Old/11"));
 		};
 		
-		if (gameManager.GetPrayerPrefsInfo("Old12")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old12")==1) 
 		{
 			btn12 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			// This x is 0.257, while the other buttons in this column use 0.2575.
@@ -375,7 +375,7 @@ public class OldGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Old/12"));
 		};
 		
-		if (gameManager.GetPrayerPrefsInfo("Old13")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old13")==1) 
 		{
 			btn13 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn13.positionFromTopLeft (0.56f, 0.435f);
@@ -397,7 +397,7 @@ public class OldGamePlay : GameState
 		};
 		btn13.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo("Old14")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old14")==1) 
 		{
 			btn14 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn14.positionFromTopLeft (0.56f, 0.6125f);
@@ -419,7 +419,7 @@ public class OldGamePlay : GameState
 		};
 		btn14.touchDownSound = gameManager.buttonSound;
 		
-		if (gameManager.GetPrayerPrefsInfo("Old15")==1) 
+		if (gameManager.GetPlayerPrefsInfo("Old15")==1) 
 		{
 			btn15 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn15.positionFromTopLeft (0.56f, 0.79f);

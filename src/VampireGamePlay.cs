@@ -83,7 +83,7 @@ public class VampireGamePlay : GameState
 
 		// A stored value of exactly 1 marks the level as finished. Any other value, including the
 		// default for a key never written, shows the unfinished image with its number.
-		if(gameManager.GetPrayerPrefsInfo("Vampires1") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires1") == 1)
 		{
 			// Both the normal and the highlighted state use the same image, so a finished level
 			// shows no visual change on press.
@@ -117,7 +117,7 @@ public class VampireGamePlay : GameState
 		};
 		btn1.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Vampires2") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires2") == 1)
 		{
 			btn2 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn2.positionFromTopLeft(0.15f, 0.2575f);
@@ -139,7 +139,7 @@ public class VampireGamePlay : GameState
 		};
 		btn2.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Vampires3") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires3") == 1)
 		{
 			btn3 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn3.positionFromTopLeft(0.15f, 0.435f);
@@ -161,7 +161,7 @@ public class VampireGamePlay : GameState
 		};
 		btn3.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Vampires4") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires4") == 1)
 		{
 			btn4 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn4.positionFromTopLeft(0.15f, 0.6125f);
@@ -183,7 +183,7 @@ public class VampireGamePlay : GameState
 		};
 		btn4.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Vampires5") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires5") == 1)
 		{
 			btn5 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn5.positionFromTopLeft(0.15f, 0.79f);
@@ -205,7 +205,7 @@ public class VampireGamePlay : GameState
 		};
 		btn5.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Vampires6") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires6") == 1)
 		{
 			btn6 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn6.positionFromTopLeft(0.35f, 0.08f);
@@ -227,7 +227,7 @@ public class VampireGamePlay : GameState
 		};
 		btn6.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Vampires7") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires7") == 1)
 		{
 			btn7 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn7.positionFromTopLeft(0.35f, 0.2575f);
@@ -249,7 +249,7 @@ public class VampireGamePlay : GameState
 		};
 		btn7.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Vampires8") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires8") == 1)
 		{
 			btn8 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn8.positionFromTopLeft(0.35f, 0.435f);
@@ -271,7 +271,7 @@ public class VampireGamePlay : GameState
 		};
 		btn8.touchDownSound = gameManager.buttonSound;
 
-		if(gameManager.GetPrayerPrefsInfo("Vampires9") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires9") == 1)
 		{
 			btn9 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn9.positionFromTopLeft(0.35f, 0.6125f);
@@ -293,7 +293,7 @@ public class VampireGamePlay : GameState
 				gameManager.StartCoroutine(ChangeState("Vampires/9"));
 		};
 		
-		if(gameManager.GetPrayerPrefsInfo("Vampires10") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires10") == 1)
 		{
 			btn10 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn10.positionFromTopLeft(0.35f, 0.79f);
@@ -317,7 +317,7 @@ public class VampireGamePlay : GameState
 				gameManager.StartCoroutine(ChangeState("Vampires/10"));
 		};
 		
-		if(gameManager.GetPrayerPrefsInfo("Vampires11") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires11") == 1)
 		{
 			btn11 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn11.positionFromTopLeft(0.56f, 0.08f);
@@ -339,7 +339,7 @@ public class VampireGamePlay : GameState
 				gameManager.StartCoroutine(ChangeState("Vampires/11"));
 		};
 		
-		if(gameManager.GetPrayerPrefsInfo("Vampires12") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires12") == 1)
 		{
 			btn12 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			// This column offset is 0.257, while the same column in the other rows uses 0.2575.
@@ -362,7 +362,7 @@ public class VampireGamePlay : GameState
 				gameManager.StartCoroutine(ChangeState("Vampires/12"));
 		};
 		
-		if(gameManager.GetPrayerPrefsInfo("Vampires13") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires13") == 1)
 		{
 			btn13 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn13.positionFromTopLeft(0.56f, 0.435f);
@@ -384,7 +384,7 @@ public class VampireGamePlay : GameState
 		};
 		btn13.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Vampires14") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires14") == 1)
 		{
 			btn14 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn14.positionFromTopLeft(0.56f, 0.6125f);
@@ -406,7 +406,7 @@ public class VampireGamePlay : GameState
 		};
 		btn14.touchDownSound = gameManager.buttonSound;
 		
-		if(gameManager.GetPrayerPrefsInfo("Vampires15") == 1)
+		if(gameManager.GetPlayerPrefsInfo("Vampires15") == 1)
 		{
 			btn15 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png", 0, 0);
 			btn15.positionFromTopLeft(0.56f, 0.79f);

@@ -101,7 +101,7 @@ public class VillagesGamePlay : GameState
 		// A stored value of exactly 1 marks the level as finished and shows the plain "12.png"
 		// tile with no number; any other value shows the "10.png" tile with the level number on
 		// top.
-		if (gameManager.GetPrayerPrefsInfo("Villages1") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages1") == 1) {
 			btn1 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			// The grid has three rows at 0.15, 0.35 and 0.56 from the top, and five columns at
 			// 0.08, 0.2575, 0.435, 0.6125 and 0.79 from the left, a step of 0.1775.
@@ -130,7 +130,7 @@ public class VillagesGamePlay : GameState
 		btn1.touchDownSound = gameManager.buttonSound;
 
 		
-		if (gameManager.GetPrayerPrefsInfo("Villages2") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages2") == 1) {
 			btn2 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn2.positionFromTopLeft(0.15f, 0.2575f);
 			btn2.setSize (btn2.width * gameManager.uiScale.x, btn2.height * gameManager.uiScale.y);
@@ -152,7 +152,7 @@ public class VillagesGamePlay : GameState
 		btn2.touchDownSound = gameManager.buttonSound;
 
 
-		if (gameManager.GetPrayerPrefsInfo("Villages3") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages3") == 1) {
 			btn3 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn3.positionFromTopLeft(0.15f, 0.435f);
 			btn3.setSize (btn3.width * gameManager.uiScale.x, btn3.height * gameManager.uiScale.y);
@@ -173,7 +173,7 @@ public class VillagesGamePlay : GameState
 		btn3.touchDownSound = gameManager.buttonSound;
 
 
-		if (gameManager.GetPrayerPrefsInfo("Villages4") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages4") == 1) {
 			btn4 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn4.positionFromTopLeft(0.15f, 0.6125f);
 			btn4.setSize (btn4.width * gameManager.uiScale.x, btn4.height * gameManager.uiScale.y);
@@ -196,7 +196,7 @@ public class VillagesGamePlay : GameState
 
 
 
-		if (gameManager.GetPrayerPrefsInfo("Villages5") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages5") == 1) {
 			btn5 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn5.positionFromTopLeft(0.15f, 0.79f);
 			btn5.setSize (btn5.width * gameManager.uiScale.x, btn5.height * gameManager.uiScale.y);
@@ -219,7 +219,7 @@ public class VillagesGamePlay : GameState
 
 
 
-		if (gameManager.GetPrayerPrefsInfo("Villages6") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages6") == 1) {
 			btn6 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn6.positionFromTopLeft(0.35f, 0.08f);
 			btn6.setSize (btn6.width * gameManager.uiScale.x, btn6.height * gameManager.uiScale.y);
@@ -238,7 +238,7 @@ public class VillagesGamePlay : GameState
 		};
 
 		btn6.touchDownSound = gameManager.buttonSound;
-		if (gameManager.GetPrayerPrefsInfo("Villages7") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages7") == 1) {
 			btn7 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn7.positionFromTopLeft(0.35f, 0.2575f);
 			btn7.setSize (btn7.width * gameManager.uiScale.x, btn7.height * gameManager.uiScale.y);
@@ -258,7 +258,7 @@ public class VillagesGamePlay : GameState
 
 		btn7.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo("Villages8") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages8") == 1) {
 			btn8 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn8.positionFromTopLeft(0.35f, 0.435f);
 			btn8.setSize (btn8.width * gameManager.uiScale.x, btn8.height * gameManager.uiScale.y);
@@ -280,7 +280,7 @@ public class VillagesGamePlay : GameState
 
 
 
-		if (gameManager.GetPrayerPrefsInfo("Villages9") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages9") == 1) {
 			btn9 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn9.positionFromTopLeft(0.35f, 0.6125f);
 			btn9.setSize (btn9.width * gameManager.uiScale.x, btn9.height * gameManager.uiScale.y);
@@ -300,7 +300,7 @@ public class VillagesGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Villages/9"));
 		};
 
-		if (gameManager.GetPrayerPrefsInfo("Villages10") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages10") == 1) {
 			btn10 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn10.positionFromTopLeft(0.35f, 0.79f);
 			btn10.setSize (btn10.width * gameManager.uiScale.x, btn10.height * gameManager.uiScale.y);
@@ -322,7 +322,7 @@ public class VillagesGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Villages/10"));
 		};
 
-		if (gameManager.GetPrayerPrefsInfo("Villages11") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages11") == 1) {
 			btn11 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn11.positionFromTopLeft(0.56f, 0.08f);
 			btn11.setSize (btn11.width * gameManager.uiScale.x, btn11.height * gameManager.uiScale.y);
@@ -341,7 +341,7 @@ public class VillagesGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Villages/11"));
 		};
 
-		if (gameManager.GetPrayerPrefsInfo("Villages12") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages12") == 1) {
 			btn12 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn12.positionFromTopLeft(0.56f, 0.257f);
 			btn12.setSize (btn12.width * gameManager.uiScale.x, btn12.height * gameManager.uiScale.y);
@@ -360,7 +360,7 @@ public class VillagesGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Villages/12"));
 		};
 
-		if (gameManager.GetPrayerPrefsInfo("Villages13") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages13") == 1) {
 			btn13 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn13.positionFromTopLeft(0.56f, 0.435f);
 			btn13.setSize (btn13.width * gameManager.uiScale.x, btn13.height * gameManager.uiScale.y);
@@ -379,7 +379,7 @@ public class VillagesGamePlay : GameState
 			gameManager.StartCoroutine(ChangeState("Villages/13"));
 		};
 
-		if (gameManager.GetPrayerPrefsInfo("Villages14") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages14") == 1) {
 			btn14 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn14.positionFromTopLeft(0.56f, 0.6125f);
 			btn14.setSize (btn14.width * gameManager.uiScale.x, btn14.height * gameManager.uiScale.y);
@@ -398,7 +398,7 @@ public class VillagesGamePlay : GameState
 		};
 		btn14.touchDownSound = gameManager.buttonSound;
 
-		if (gameManager.GetPrayerPrefsInfo("Villages15") == 1) {
+		if (gameManager.GetPlayerPrefsInfo("Villages15") == 1) {
 			btn15 = UIButton.create(gameManager.mainMenuToolkit, "12.png", "12.png");
 			btn15.positionFromTopLeft(0.56f, 0.79f);
 			btn15.setSize (btn15.width * gameManager.uiScale.x, btn15.height * gameManager.uiScale.y);

@@ -82,7 +82,7 @@ public class MenuTests
         {
             (string button, string category) = Categories[index];
             string finished = (index + 1).ToString(), picked = (index + 2).ToString();
-            game.SetPrayerPrefsInfo(category + finished);
+            game.SetPlayerPrefsInfo(category + finished);
 
             Player.Tap(game, button);
             Assert.Equal(14, Player.Frames(game).Count(frame => frame == "10.png"));
