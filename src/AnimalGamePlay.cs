@@ -443,7 +443,7 @@ public class AnimalGamePlay: GameState
 	/// destroyed without checks. Number labels exist only for unfinished levels, so each one is
 	/// checked for null first.
 	/// </summary>
-	private void DestoryAll()
+	private void DestroyAll()
 	{
 		 btn1.destroy();
 		 btn2.destroy();
@@ -555,7 +555,7 @@ public class AnimalGamePlay: GameState
 		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
 		// and none opens after back.
 		gameManager.StopAllCoroutines();
-		DestoryAll ();
+		DestroyAll ();
 	}
 	private enum Screens
 	{

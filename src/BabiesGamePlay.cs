@@ -83,7 +83,7 @@ public class BabiesGamePlay : GameState
 		if(gameManager.GetPlayerPrefsInfo("Babies1") == 1)
 		{
 			// A finished level uses the completed image and gets no label, so text1 stays null.
-			// DestoryAll depends on this.
+			// DestroyAll depends on this.
 			btn1 = UIButton.create(gameManager.mainMenuToolkit,"12.png","12.png", 0, 0);
 			btn1.positionFromTopLeft(0.15f, 0.08f);
 			// The size is scaled after positioning, using the button's native size times uiScale
@@ -426,7 +426,7 @@ public class BabiesGamePlay : GameState
 	/// text instance exists only for a level that is not finished, so each one is checked for null
 	/// before it is destroyed.
 	/// </summary>
-	void DestoryAll()
+	void DestroyAll()
 	{
 		btn1.destroy();		
 		btn2.destroy();		
@@ -562,7 +562,7 @@ public class BabiesGamePlay : GameState
 		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
 		// and none opens after back.
 		gameManager.StopAllCoroutines();
-		DestoryAll();
+		DestroyAll();
 	}
 	
 	/// <summary>

@@ -370,7 +370,7 @@ public class CitiesGamePlay : GameState {
     /// state. The buttons are always created, so they are destroyed without checks. A text field is
     /// null whenever its level was finished, hence the null checks.
     /// </summary>
-    private void DestoryAll() {
+    private void DestroyAll() {
 		btn1.destroy ();
 		btn2.destroy ();
 		btn3.destroy ();
@@ -458,12 +458,12 @@ public class CitiesGamePlay : GameState {
     public override void OnGUI() { }
     /// <summary>
     /// The only teardown path, so every element made in Init and ScreenOne must also be destroyed
-    /// in DestoryAll.
+    /// in DestroyAll.
     /// </summary>
     public override void Exit() {
         // Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
         // and none opens after back.
         gameManager.StopAllCoroutines();
-        DestoryAll();
+        DestroyAll();
     }
 }

@@ -25,7 +25,7 @@ public class GamePlay : GameState
     string previousState = string.Empty;
     string levelname = string.Empty;
     string imageNo = string.Empty;
-    UIButton pausebtn, picturebtn, soundbtn, soundOffbtn, resumsebtn, mainmenubtn, selectionbtn, categoriesbtn, crossbtn, nextbtn, moregamebtn;
+    UIButton pausebtn, picturebtn, soundbtn, soundOffbtn, resumebtn, mainmenubtn, selectionbtn, categoriesbtn, crossbtn, nextbtn, moregamebtn;
     UISprite backgroundSprite, PauseSprite, solvedSprite;
     UIAnimation uiAnimation;
     Demo demo;
@@ -75,7 +75,7 @@ public class GamePlay : GameState
             yield return new WaitForSeconds(0.1f);
             // The text is destroyed before the pause button comes back. This keeps the solved
             // numbers from lingering over play.
-            DistroyText();
+            DestroyText();
             HidePlayButtons(false);
         }
     }
@@ -108,7 +108,7 @@ public class GamePlay : GameState
                 yield return new WaitForSeconds(0.01f);
                 uiAnimation = PauseSprite.positionTo(seconds, new Vector3(Screen.width * 0.3f, PauseSprite.position.y, PauseSprite.position.z), easeEffect);
                 yield return new WaitForSeconds(0.1f);
-                uiAnimation = resumsebtn.positionTo(seconds, new Vector3(Screen.width * 0.3f, resumsebtn.position.y, resumsebtn.position.z), easeEffect);
+                uiAnimation = resumebtn.positionTo(seconds, new Vector3(Screen.width * 0.3f, resumebtn.position.y, resumebtn.position.z), easeEffect);
                 yield return new WaitForSeconds(0.1f);
                 uiAnimation = soundbtn.positionTo(seconds, new Vector3(Screen.width * 0.3f, soundbtn.position.y, soundbtn.position.z), easeEffect);
                 yield return new WaitForSeconds(0.1f);
@@ -140,7 +140,7 @@ public class GamePlay : GameState
                 // On resume, pause is flipped back first so the waits below progress as normal.
                 gameManager.FlipPause();
                 yield return new WaitForSeconds(0.1f);
-                uiAnimation = resumsebtn.positionTo(seconds, new Vector3(Screen.width * -1f, resumsebtn.position.y, resumsebtn.position.z), easeEffect);
+                uiAnimation = resumebtn.positionTo(seconds, new Vector3(Screen.width * -1f, resumebtn.position.y, resumebtn.position.z), easeEffect);
                 yield return new WaitForSeconds(0.1f);
                 uiAnimation = PauseSprite.positionTo(seconds, new Vector3(Screen.width * -1f, PauseSprite.position.y, PauseSprite.position.z), easeEffect);
                 yield return new WaitForSeconds(0.1f);
@@ -180,14 +180,14 @@ public class GamePlay : GameState
         // = 0.3 of the screen width.
         PauseSprite.positionFromTopLeft(0.02f, -1f);
 
-        resumsebtn = UIButton.create(gameManager.mainMenuToolkit, "Resume.png", "Resume.png", 0, 0);
-        resumsebtn.positionFromTopLeft(0.2f, -1f);
-        resumsebtn.setSize(resumsebtn.width * gameManager.uiScale.x, resumsebtn.height * gameManager.uiScale.y);
-        resumsebtn.onTouchUpInside += (sender) =>
+        resumebtn = UIButton.create(gameManager.mainMenuToolkit, "Resume.png", "Resume.png", 0, 0);
+        resumebtn.positionFromTopLeft(0.2f, -1f);
+        resumebtn.setSize(resumebtn.width * gameManager.uiScale.x, resumebtn.height * gameManager.uiScale.y);
+        resumebtn.onTouchUpInside += (sender) =>
         {
             gameManager.StartCoroutine(AnimateUI(0.2f, false, false, Easing.Linear.easeIn));
         };
-        resumsebtn.touchDownSound = gameManager.buttonSound;
+        resumebtn.touchDownSound = gameManager.buttonSound;
 
         soundbtn = UIButton.create(gameManager.mainMenuToolkit, "soundON.png", "soundON.png", 0, 0);
         soundbtn.positionFromTopLeft(0.3f, -1f);
@@ -307,7 +307,7 @@ public class GamePlay : GameState
     /// Called from Exit. This removes every object and UI element made in Init so that none leak
     /// into the next state.
     /// </summary>
-    void DestoryEveryThing()
+    void DestroyEverything()
     {
         UnityEngine.Object.Destroy(puzzle);
         UnityEngine.Object.Destroy(jigsawMain);
@@ -318,7 +318,7 @@ public class GamePlay : GameState
         picturebtn.destroy();
         crossbtn.destroy();
         soundbtn.destroy();
-        resumsebtn.destroy();
+        resumebtn.destroy();
         mainmenubtn.destroy();
         selectionbtn.destroy();
         categoriesbtn.destroy();
@@ -328,7 +328,7 @@ public class GamePlay : GameState
         nextbtn.destroy();
         moregamebtn.destroy();
         solvedSprite.destroy();
-        DistroyText();
+        DestroyText();
     }
 
     /// <summary>
@@ -398,7 +398,7 @@ public class GamePlay : GameState
         text2.positionFromTopLeft(0.5f, 0.28f);
     }
 
-    void DistroyText()
+    void DestroyText()
     {
         // Both texts exist only after DrawSolveScreen. Before that, or when called twice, this
         // does nothing.
@@ -567,6 +567,6 @@ public class GamePlay : GameState
 
     public override void Exit()
     {
-        DestoryEveryThing();
+        DestroyEverything();
     }
 }

@@ -11,7 +11,7 @@ public class HousesGamePlay : GameState {
 		this.gameManager = gameManager;		
 	}
 	/// <summary>
-	/// Every button is created in Init/ScreenOne and destroyed unconditionally in DestoryAll, so
+	/// Every button is created in Init/ScreenOne and destroyed unconditionally in DestroyAll, so
 	/// all of these must be non-null by the time Exit runs.
 	/// </summary>
 	UIButton btn1,btn2,btn3,btn4,btn5,btn6,btn7,btn8,btn9,btn10,btn11,btn12,btn13,btn14,btn15, backButton,topGameBtn;
@@ -26,7 +26,7 @@ public class HousesGamePlay : GameState {
 	UIText textManager;
 	/// <summary>
 	/// Only levels that are not finished get a number label, so any of these can stay null;
-	/// DestoryAll checks each one before destroying it.
+	/// DestroyAll checks each one before destroying it.
 	/// </summary>
 	UITextInstance text1, text2, text3, text4, text5, text6, text7, text8, text9, text10, text11, text12, text13, text14, text15;
 	
@@ -377,7 +377,7 @@ public class HousesGamePlay : GameState {
 	/// Tears down everything Init and ScreenOne built. It is called once from Exit; running it a
 	/// second time would call destroy on objects already destroyed.
 	/// </summary>
-	void DestoryAll (){
+	void DestroyAll (){
 		btn1.destroy ();
 		btn2.destroy ();
 		btn3.destroy ();
@@ -500,6 +500,6 @@ public class HousesGamePlay : GameState {
 		// and none opens after back.
 		gameManager.StopAllCoroutines();
 		// Every element must be released here, or it will stay on top of the next state's UI.
-		DestoryAll ();
+		DestroyAll ();
 	}
 }

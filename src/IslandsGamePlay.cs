@@ -4,7 +4,7 @@ using System.Collections;
 /// <summary>
 /// Level-select state for fifteen Islands levels. Init builds every widget, Exit destroys them, and
 /// the per-frame hooks do nothing. A new widget must be created in Init or ScreenOne and destroyed
-/// in DestoryAll, or it stays on screen after the state changes.
+/// in DestroyAll, or it stays on screen after the state changes.
 /// </summary>
 public class IslandsGamePlay : GameState
 {
@@ -413,7 +413,7 @@ public class IslandsGamePlay : GameState
 	/// assumes Init has already run. Text labels exist only for levels drawn with "10.png", so each
 	/// one is checked for null first.
 	/// </summary>
-	void DestoryAll ()
+	void DestroyAll ()
 	{
 		btn1.destroy ();
 		btn2.destroy ();
@@ -534,7 +534,7 @@ public class IslandsGamePlay : GameState
 	
 		// All widgets are removed here. Handlers on destroyed buttons do not need to be detached
 		// separately, because this state creates a fresh set on every Init.
-		DestoryAll ();
+		DestroyAll ();
 	}
 	
 }

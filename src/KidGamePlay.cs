@@ -86,7 +86,7 @@ public class KidGamePlay : GameState {
 			btn1 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png", 0, 0);
             btn1.positionFromTopLeft (0.15f, 0.08f);
             btn1.setSize(btn1.width * gameManager.uiScale.x, btn1.height * gameManager.uiScale.y);
-            // The label only exists for unfinished levels, so text1 can stay null. DestoryAll
+            // The label only exists for unfinished levels, so text1 can stay null. DestroyAll
             // checks each label for null for this reason.
             text1 = textManager.addTextInstance("1", 0f, 00f, 1f * gameManager.uiScale.x, 2);
             // Parenting the label to its button makes it move with the tile. The 0.3 left offset
@@ -473,7 +473,7 @@ public class KidGamePlay : GameState {
 	/// without a check. The labels exist only for unfinished levels, so each one is checked for
 	/// null.
 	/// </summary>
-	void DestoryAll(){
+	void DestroyAll(){
         btn1.destroy();
 		btn2.destroy();
 		btn3.destroy();
@@ -560,7 +560,7 @@ public class KidGamePlay : GameState {
 	}
 	
 	/// <summary>
-	/// Init must run before Exit, because DestoryAll assumes every button, the background and the
+	/// Init must run before Exit, because DestroyAll assumes every button, the background and the
 	/// back button exist. activeScreen is set here but not read anywhere in this class.
 	/// </summary>
 	public override void Init(){
@@ -624,7 +624,7 @@ public class KidGamePlay : GameState {
 		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
 		// and none opens after back.
 		gameManager.StopAllCoroutines();
-		DestoryAll();
+		DestroyAll();
 	}
 	
 	

@@ -4,7 +4,7 @@ using System.Collections;
 /// <summary>
 /// Level-select state for the "Nature" category: fifteen level buttons in a 3x5 grid, a back button
 /// and a full-screen-ad button. Everything built in Init is torn down in Exit, so any widget added
-/// here must also be destroyed in DestoryAll or it stays on screen after the state changes.
+/// here must also be destroyed in DestroyAll or it stays on screen after the state changes.
 /// </summary>
 public class NatureGamePlay : GameState{
 
@@ -98,7 +98,7 @@ public class NatureGamePlay : GameState{
 			btn1.positionFromTopLeft(0.15f,0.08f);
 			btn1.setSize(btn1.width * gameManager.uiScale.x,btn1.height * gameManager.uiScale.y);
 			// The label exists only for unfinished levels, so text1..text15 stay null for finished
-			// ones; DestoryAll relies on that null to skip them.
+			// ones; DestroyAll relies on that null to skip them.
 			text1 = textManager.addTextInstance("1",0,0, 1 * gameManager.uiScale.x,2);
 			text1.parentUIObject = btn1;
 			// Single-digit numbers are offset 0.3 from the button's left edge, two-digit numbers
@@ -429,7 +429,7 @@ public class NatureGamePlay : GameState{
 	/// ScreenOne always creates all fifteen; labels are checked for null because they exist only
 	/// for unfinished levels.
 	/// </summary>
-	void DestoryAll()
+	void DestroyAll()
 	{
 		// Calling this twice, or before Init, would call destroy on destroyed or null buttons,
 		// since nothing here clears the button references.
@@ -576,7 +576,7 @@ public class NatureGamePlay : GameState{
 		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
 		// and none opens after back.
 		gameManager.StopAllCoroutines();
-		DestoryAll();
+		DestroyAll();
 	}
 #endregion	
 	

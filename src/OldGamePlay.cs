@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// Level-select state: fifteen level buttons in a three-row, five-column grid, plus back and
 /// top-games buttons. All of it is built in Init and torn down in Exit, so every field created here
-/// must also be destroyed in DestoryAll.
+/// must also be destroyed in DestroyAll.
 /// </summary>
 public class OldGamePlay : GameState
 {
@@ -103,7 +103,7 @@ public class OldGamePlay : GameState
 			btn1.positionFromTopLeft (0.15f, 0.08f);
 			btn1.setSize (btn1.width * gameManager.uiScale.x, btn1.height  * gameManager.uiScale.y);
 			// The label is parented to its button so it moves with it. Text fields stay null for
-			// finished levels, so DestoryAll has to null-check them.
+			// finished levels, so DestroyAll has to null-check them.
 			text1 = textManager.addTextInstance ("1", 0, 0, 1 * gameManager.uiScale.x, 2);
 			text1.parentUIObject = btn1;
 			// Single-digit labels are inset 0.3 from the left edge; two-digit labels from 10 on
@@ -458,7 +458,7 @@ public class OldGamePlay : GameState
 	/// background are dereferenced without null checks, and only the text labels, which exist just
 	/// for unfinished levels, are checked.
 	/// </summary>
-	private void DestoryAll()
+	private void DestroyAll()
 	{
 		btn1.destroy ();
 		btn2.destroy ();
@@ -602,7 +602,7 @@ public class OldGamePlay : GameState
 		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
 		// and none opens after back.
 		gameManager.StopAllCoroutines();
-		DestoryAll();
+		DestroyAll();
 	}
 	#endregion
 }

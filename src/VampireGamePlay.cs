@@ -444,7 +444,7 @@ public class VampireGamePlay : GameState
 	/// Frees every UI element that Init and ScreenOne created. It must run only after Init, because
 	/// the buttons, background and back button are dereferenced without null checks.
 	/// </summary>
-	void DestoryAll()
+	void DestroyAll()
 	{
 		btn1.destroy();
 		btn2.destroy();
@@ -554,6 +554,6 @@ public class VampireGamePlay : GameState
 		gameManager.StopAllCoroutines();
 		// Everything created in Init must be destroyed here, or it stays on screen after the state
 		// changes.
-		DestoryAll();
+		DestroyAll();
 	}
 }

@@ -438,7 +438,7 @@ public class VillagesGamePlay : GameState
 	/// Every button and the background are always created in Init, so they are destroyed without
 	/// checks. Labels exist only for unfinished levels and are checked first.
 	/// </summary>
-	void DestoryAll()
+	void DestroyAll()
 	{
 		btn1.destroy();
 		btn2.destroy();
@@ -559,6 +559,6 @@ public class VillagesGamePlay : GameState
 		// Stops a level switch still waiting in ChangeState, so that only the first tap opens a level,
 		// and none opens after back.
 		gameManager.StopAllCoroutines();
-		DestoryAll();
+		DestroyAll();
 	}
 }
