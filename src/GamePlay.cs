@@ -12,7 +12,7 @@ using System.Collections.Generic;
 /// </summary>
 public class GamePlay : GameState
 {
-    private bool IsDisplayImage;
+    private bool isDisplayImage;
 	private bool isSolved;
     GUISkin customSkin;
     bool isPiecesClicked;
@@ -22,11 +22,11 @@ public class GamePlay : GameState
     GameObject puzzleJigsaw;
     GameObject directionalLight;
     GameObject cameramain;
-    string previousState = string.Empty;
+    string imagePath = string.Empty;
     string levelname = string.Empty;
     string imageNo = string.Empty;
     UIButton pausebtn, picturebtn, soundbtn, soundOffbtn, resumebtn, mainmenubtn, selectionbtn, categoriesbtn, crossbtn, nextbtn, moregamebtn;
-    UISprite backgroundSprite, PauseSprite, solvedSprite;
+    UISprite backgroundSprite, pauseSprite, solvedSprite;
     UIAnimation uiAnimation;
     Demo demo;
     UIText textManager;
@@ -97,7 +97,7 @@ public class GamePlay : GameState
                 yield return new WaitForSeconds(0.1f);
                 // OnGUI draws the reference image only while this flag is set. The flag is raised
                 // after the background has started moving.
-                IsDisplayImage = true;
+                isDisplayImage = true;
                 crossbtn.hidden = false;
                 HidePlayButtons(true);
             }
@@ -106,7 +106,7 @@ public class GamePlay : GameState
                 yield return new WaitForSeconds(0.1f);
                 uiAnimation = backgroundSprite.positionTo(seconds, new Vector3(backgroundSprite.position.x, -Screen.height * 0.0f, backgroundSprite.position.z), easeEffect);
                 yield return new WaitForSeconds(0.01f);
-                uiAnimation = PauseSprite.positionTo(seconds, new Vector3(Screen.width * 0.3f, PauseSprite.position.y, PauseSprite.position.z), easeEffect);
+                uiAnimation = pauseSprite.positionTo(seconds, new Vector3(Screen.width * 0.3f, pauseSprite.position.y, pauseSprite.position.z), easeEffect);
                 yield return new WaitForSeconds(0.1f);
                 uiAnimation = resumebtn.positionTo(seconds, new Vector3(Screen.width * 0.3f, resumebtn.position.y, resumebtn.position.z), easeEffect);
                 yield return new WaitForSeconds(0.1f);
@@ -131,7 +131,7 @@ public class GamePlay : GameState
             {
                 yield return new WaitForSeconds(0.1f);
                 uiAnimation = backgroundSprite.positionTo(seconds, new Vector3(backgroundSprite.position.x, Screen.height * 10, backgroundSprite.position.z), easeEffect);
-                IsDisplayImage = false;
+                isDisplayImage = false;
                 HidePlayButtons(false);
                 crossbtn.hidden = true;
             }
@@ -142,7 +142,7 @@ public class GamePlay : GameState
                 yield return new WaitForSeconds(0.1f);
                 uiAnimation = resumebtn.positionTo(seconds, new Vector3(Screen.width * -1f, resumebtn.position.y, resumebtn.position.z), easeEffect);
                 yield return new WaitForSeconds(0.1f);
-                uiAnimation = PauseSprite.positionTo(seconds, new Vector3(Screen.width * -1f, PauseSprite.position.y, PauseSprite.position.z), easeEffect);
+                uiAnimation = pauseSprite.positionTo(seconds, new Vector3(Screen.width * -1f, pauseSprite.position.y, pauseSprite.position.z), easeEffect);
                 yield return new WaitForSeconds(0.1f);
                 uiAnimation = soundbtn.positionTo(seconds, new Vector3(Screen.width * -1f, soundbtn.position.y, soundbtn.position.z), easeEffect);
                 yield return new WaitForSeconds(0.1f);
@@ -174,11 +174,11 @@ public class GamePlay : GameState
     #region Screen
     void PauseScreen()
     {
-        PauseSprite = gameManager.mainMenuToolkit.addSprite("pauseLabel.png", 0, 0);
-        PauseSprite.setSize(PauseSprite.width * gameManager.uiScale.x, PauseSprite.height * gameManager.uiScale.y);
+        pauseSprite = gameManager.mainMenuToolkit.addSprite("pauseLabel.png", 0, 0);
+        pauseSprite.setSize(pauseSprite.width * gameManager.uiScale.x, pauseSprite.height * gameManager.uiScale.y);
         // A negative horizontal ratio starts the element off-screen. AnimateUI later moves it to x
         // = 0.3 of the screen width.
-        PauseSprite.positionFromTopLeft(0.02f, -1f);
+        pauseSprite.positionFromTopLeft(0.02f, -1f);
 
         resumebtn = UIButton.create(gameManager.mainMenuToolkit, "Resume.png", "Resume.png", 0, 0);
         resumebtn.positionFromTopLeft(0.2f, -1f);
@@ -295,12 +295,12 @@ public class GamePlay : GameState
     }
 
     /// <summary>
-    /// A true argument hides the pause and picture buttons, despite the parameter's name.
+    /// A true argument hides the pause and picture buttons.
     /// </summary>
-    void HidePlayButtons(bool isShow)
+    void HidePlayButtons(bool hide)
     {
-        pausebtn.hidden = isShow;
-        picturebtn.hidden = isShow;
+        pausebtn.hidden = hide;
+        picturebtn.hidden = hide;
     }
 
     /// <summary>
@@ -323,7 +323,7 @@ public class GamePlay : GameState
         selectionbtn.destroy();
         categoriesbtn.destroy();
         backgroundSprite.destroy();
-        PauseSprite.destroy();
+        pauseSprite.destroy();
         soundOffbtn.destroy();
         nextbtn.destroy();
         moregamebtn.destroy();
@@ -485,7 +485,7 @@ public class GamePlay : GameState
         demo = puzzleJigsaw.GetComponent<Demo>();
         demo.puzzle = puzzle;
         // The picture is loaded from Resources using the full "level/number" path passed to Init.
-        demo.currentImage = (Texture)Resources.Load(previousState, typeof(Texture));
+        demo.currentImage = (Texture)Resources.Load(imagePath, typeof(Texture));
     }
 
     /// <summary>
@@ -503,18 +503,18 @@ public class GamePlay : GameState
     /// The order matters. The UI has to exist before LoadGameContents, and SetLevelAndImage runs
     /// last, so levelname and imageNo are empty until Init returns.
     /// </summary>
-    public override void Init(string Image)
+    public override void Init(string image)
     {
 		gameManager.StartCoroutine(HideLoadingScreen());
         customSkin = (GUISkin)Resources.Load("CustomSkin");
-        previousState = Image;
+        imagePath = image;
 		isSolved = false;
 		isPiecesClicked = false;
         GamePlayScreen();
         PauseScreen();
         SolvedScreen();
         LoadGameContents();
-        SetLevelAndImage(Image);
+        SetLevelAndImage(image);
     }
 
     public override void Init()
@@ -549,18 +549,17 @@ public class GamePlay : GameState
         GUI.skin = customSkin;
         // The reference image is drawn lower on screens wider than 500 pixels: offset 100 instead
         // of 25.
-        int height = 25;
+        int top = 25;
         if (Screen.width > 500)
         {
-            height = 100;
+            top = 100;
         }
-        if (IsDisplayImage)
+        if (isDisplayImage)
         {
-            GUI.BeginGroup(new Rect(5, height, Screen.width, Screen.height));
-            Texture tex = (Texture)Resources.Load(previousState);
+            GUI.BeginGroup(new Rect(5, top, Screen.width, Screen.height));
             // The image is 300 pixels tall at every resolution, while its width and left edge
             // scale with the screen width.
-            GUI.DrawTexture(new Rect(Screen.width * 0.15267175f, Screen.height * 0.015873015f, Screen.width * 0.73282444f, 300), (Texture)Resources.Load(previousState), ScaleMode.StretchToFill, true);
+            GUI.DrawTexture(new Rect(Screen.width * 0.15267175f, Screen.height * 0.015873015f, Screen.width * 0.73282444f, 300), (Texture)Resources.Load(imagePath), ScaleMode.StretchToFill, true);
             GUI.EndGroup();
         }
     }
