@@ -30,7 +30,7 @@ public class Levels : GameState
 	UIButton housesButton;
 	UIButton islandsButton;
 	UIButton villagesButton;
-	UIButton BabiesButton;
+	UIButton babiesButton;
 	UIButton dressButton;
 	UIButton musicButton;
 	UIButton backButton;
@@ -49,7 +49,7 @@ public class Levels : GameState
 	/// Builds only the back button, created at 0,0 and slid into place by AnimateUIWide; it returns
 	/// to the main menu.
 	/// </summary>
-	void Catagories()
+	void DrawBackButton()
 	{
 		backButton = UIButton.create(gameManager.mainMenuToolkit, "BackBtn.png", "BackBtn1.png", 0,0);
 		// Sprite size is scaled by the shared uiScale so art keeps its proportion across
@@ -156,14 +156,14 @@ public class Levels : GameState
 		citiesButton.touchDownSound = gameManager.buttonSound;
 		
 		
-		BabiesButton = UIButton.create(gameManager.mainMenuToolkit, "Babies.png", "Babies.png", 0,0);
-		BabiesButton.setSize(BabiesButton.width * gameManager.uiScale.x , BabiesButton.height * gameManager.uiScale.y );
-		BabiesButton.positionFromTopLeft(0.39f , 2f);
-		BabiesButton.onTouchUpInside += (UIButton sender) =>
+		babiesButton = UIButton.create(gameManager.mainMenuToolkit, "Babies.png", "Babies.png", 0,0);
+		babiesButton.setSize(babiesButton.width * gameManager.uiScale.x , babiesButton.height * gameManager.uiScale.y );
+		babiesButton.positionFromTopLeft(0.39f , 2f);
+		babiesButton.onTouchUpInside += (UIButton sender) =>
 		{
 			gameManager.ChangeState(GameManager.State.BabiesGamePlay);
 		};
-		BabiesButton.touchDownSound = gameManager.buttonSound;
+		babiesButton.touchDownSound = gameManager.buttonSound;
 		
 		villagesButton = UIButton.create(gameManager.mainMenuToolkit, "Villages.png", "Villages.png", 0,0);
 		villagesButton.setSize(villagesButton.width * gameManager.uiScale.x , villagesButton.height * gameManager.uiScale.y );
@@ -193,60 +193,49 @@ public class Levels : GameState
 		
 		// The multiply by 0f makes the target x always 0, the left screen edge, whatever uiScale
 		// is.
-		UIAnimation ani14 = backButton.positionTo(seconds, new Vector3(Screen.width * 0f * gameManager.uiScale.x, backButton.position.y, backButton.position.z), easeEffect);
-		buttonAnimations.Add(ani14);
+		buttonAnimations.Add(backButton.positionTo(seconds, new Vector3(Screen.width * 0f * gameManager.uiScale.x, backButton.position.y, backButton.position.z), easeEffect));
 	
 		yield return new WaitForSeconds(0.1f);
 		
 		// Targets are fractions of the current screen width; for example 0.15f on a 1280-wide
 		// screen is x = 192.
-		UIAnimation ani1 = animalButton.positionTo(seconds, new Vector3(Screen.width * 0.15f, animalButton.position.y, animalButton.position.z), easeEffect);
-		buttonAnimations.Add(ani1); 
+		buttonAnimations.Add(animalButton.positionTo(seconds, new Vector3(Screen.width * 0.15f, animalButton.position.y, animalButton.position.z), easeEffect));
 
 		yield return new WaitForSeconds(0.1f);
 		
-		UIAnimation ani3 = housesButton.positionTo(seconds, new Vector3(Screen.width * 0.03f, housesButton.position.y, housesButton.position.z), easeEffect);
-		buttonAnimations.Add(ani3);
+		buttonAnimations.Add(housesButton.positionTo(seconds, new Vector3(Screen.width * 0.03f, housesButton.position.y, housesButton.position.z), easeEffect));
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		UIAnimation ani9 = kidButton.positionTo(seconds, new Vector3(Screen.width * 0.01f , kidButton.position.y, kidButton.position.z), easeEffect);
-		buttonAnimations.Add(ani9);
+		buttonAnimations.Add(kidButton.positionTo(seconds, new Vector3(Screen.width * 0.01f , kidButton.position.y, kidButton.position.z), easeEffect));
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		UIAnimation ani10 = villagesButton.positionTo(seconds, new Vector3(Screen.width * 0.35f, villagesButton.position.y, villagesButton.position.z), easeEffect);
-		buttonAnimations.Add(ani10);
+		buttonAnimations.Add(villagesButton.positionTo(seconds, new Vector3(Screen.width * 0.35f, villagesButton.position.y, villagesButton.position.z), easeEffect));
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		UIAnimation ani4 = BabiesButton.positionTo(seconds, new Vector3(Screen.width * 0.58f, BabiesButton.position.y, BabiesButton.position.z), easeEffect);
-		buttonAnimations.Add(ani4);
+		buttonAnimations.Add(babiesButton.positionTo(seconds, new Vector3(Screen.width * 0.58f, babiesButton.position.y, babiesButton.position.z), easeEffect));
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		UIAnimation ani5 = natureButton.positionTo(seconds, new Vector3(Screen.width * 0.68f, natureButton.position.y, natureButton.position.z), easeEffect);
-		buttonAnimations.Add(ani5);
+		buttonAnimations.Add(natureButton.positionTo(seconds, new Vector3(Screen.width * 0.68f, natureButton.position.y, natureButton.position.z), easeEffect));
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		UIAnimation ani7 = vampiresButton.positionTo(seconds, new Vector3(Screen.width * 0.45f, vampiresButton.position.y, vampiresButton.position.z), easeEffect);
-		buttonAnimations.Add(ani7);
+		buttonAnimations.Add(vampiresButton.positionTo(seconds, new Vector3(Screen.width * 0.45f, vampiresButton.position.y, vampiresButton.position.z), easeEffect));
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		UIAnimation ani11 = oldButton.positionTo(seconds, new Vector3(Screen.width * 0.26f, oldButton.position.y, oldButton.position.z), easeEffect);
-		buttonAnimations.Add(ani11);
+		buttonAnimations.Add(oldButton.positionTo(seconds, new Vector3(Screen.width * 0.26f, oldButton.position.y, oldButton.position.z), easeEffect));
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		UIAnimation ani12 = islandsButton.positionTo(seconds, new Vector3(Screen.width * 0.25f, islandsButton.position.y, islandsButton.position.z), easeEffect);
-		buttonAnimations.Add(ani12);
+		buttonAnimations.Add(islandsButton.positionTo(seconds, new Vector3(Screen.width * 0.25f, islandsButton.position.y, islandsButton.position.z), easeEffect));
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		UIAnimation ani8 = citiesButton.positionTo(seconds, new Vector3(Screen.width * 0.68f, citiesButton.position.y, citiesButton.position.z), easeEffect);
-		buttonAnimations.Add(ani8);
+		buttonAnimations.Add(citiesButton.positionTo(seconds, new Vector3(Screen.width * 0.68f, citiesButton.position.y, citiesButton.position.z), easeEffect));
 	}
 	
 	public override void Init()
@@ -261,7 +250,7 @@ public class Levels : GameState
 		// each of them.
 		DrawRowWide();
 		DrawRowWideTwo();
-		Catagories();
+		DrawBackButton();
 		
 		// Runs on the GameManager, since this state is not itself a MonoBehaviour that could host
 		// a coroutine.
@@ -303,7 +292,7 @@ public class Levels : GameState
 		housesButton.destroy();
 		islandsButton.destroy();
 		villagesButton.destroy();
-		BabiesButton.destroy();
+		babiesButton.destroy();
 		backButton.destroy();
 		backgroundSprite.destroy();
 				

@@ -38,28 +38,23 @@ public class MainMenu : GameState
     {
         yield return new WaitForSeconds(0.3f);
 
-        UIAnimation ani1 = playButton.positionTo(seconds, new Vector3(Screen.width * 0.4f, playButton.position.y, playButton.position.z), easeEffect);
-        buttonAnimations.Add(ani1);
+        buttonAnimations.Add(playButton.positionTo(seconds, new Vector3(Screen.width * 0.4f, playButton.position.y, playButton.position.z), easeEffect));
 
         yield return new WaitForSeconds(0.3f);
 
-        UIAnimation ani2 = exitButton.positionTo(seconds, new Vector3(Screen.width * 0.42f, exitButton.position.y, exitButton.position.z), easeEffect);
-        buttonAnimations.Add(ani2);
+        buttonAnimations.Add(exitButton.positionTo(seconds, new Vector3(Screen.width * 0.42f, exitButton.position.y, exitButton.position.z), easeEffect));
 
         yield return new WaitForSeconds(0.3f);
 
         // Both sound buttons get the same target so that whichever one is visible arrives in the
         // same spot.
-        UIAnimation ani3 = soundButton.positionTo(seconds, new Vector3(soundButton.position.x, Screen.height * -0.03f, soundButton.position.z), easeEffect);
-        buttonAnimations.Add(ani3);
+        buttonAnimations.Add(soundButton.positionTo(seconds, new Vector3(soundButton.position.x, Screen.height * -0.03f, soundButton.position.z), easeEffect));
         
-        UIAnimation ani4 = soundoffButton.positionTo(seconds, new Vector3(soundoffButton.position.x, Screen.height * -0.03f, soundoffButton.position.z), easeEffect);
-        buttonAnimations.Add(ani4);
+        buttonAnimations.Add(soundoffButton.positionTo(seconds, new Vector3(soundoffButton.position.x, Screen.height * -0.03f, soundoffButton.position.z), easeEffect));
      
         yield return new WaitForSeconds(0.3f);
 
-        UIAnimation ani43 = moreGamesButton.positionTo(seconds, new Vector3(moreGamesButton.position.x, Screen.height * -0.8f, moreGamesButton.position.z), easeEffect);
-        buttonAnimations.Add(ani43);
+        buttonAnimations.Add(moreGamesButton.positionTo(seconds, new Vector3(moreGamesButton.position.x, Screen.height * -0.8f, moreGamesButton.position.z), easeEffect));
     }
 
     /// <summary>
