@@ -66,7 +66,7 @@ public class CitiesGamePlay : GameState {
 			btn1.positionFromTopLeft (0.15f, 0.08f);
 			btn1.setSize (btn1.width * gameManager.uiScale.x, btn1.height * gameManager.uiScale.y);
             // The font scale uses only uiScale.x, so the digits scale with screen width only.
-            text1 = textManager.addTextInstance("1", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text1 = textManager.addTextInstance("1", 0f, 0f, 1f * gameManager.uiScale.x);
             // Parenting ties the label's position to the button, so positionFromLeft is measured
             // inside the button, not the screen.
             text1.parentUIObject = btn1;
@@ -91,7 +91,7 @@ public class CitiesGamePlay : GameState {
 			btn2 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn2.positionFromTopLeft (0.15f, 0.2575f);
 			btn2.setSize (btn2.width * gameManager.uiScale.x, btn2.height * gameManager.uiScale.y);
-            text2 = textManager.addTextInstance("2", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text2 = textManager.addTextInstance("2", 0f, 0f, 1f * gameManager.uiScale.x);
             text2.parentUIObject = btn2;
             text2.positionFromLeft(0.3f);
 		}
@@ -110,7 +110,7 @@ public class CitiesGamePlay : GameState {
 			btn3 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn3.positionFromTopLeft (0.15f, 0.435f);
 			btn3.setSize (btn3.width * gameManager.uiScale.x, btn3.height * gameManager.uiScale.y);
-            text3 = textManager.addTextInstance("3", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text3 = textManager.addTextInstance("3", 0f, 0f, 1f * gameManager.uiScale.x);
             text3.parentUIObject = btn3;
             text3.positionFromLeft(0.3f);
 		}
@@ -129,7 +129,7 @@ public class CitiesGamePlay : GameState {
 			btn4 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn4.positionFromTopLeft (0.15f, 0.6125f);
 			btn4.setSize (btn4.width * gameManager.uiScale.x, btn4.height * gameManager.uiScale.y);
-            text4 = textManager.addTextInstance("4", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text4 = textManager.addTextInstance("4", 0f, 0f, 1f * gameManager.uiScale.x);
             text4.parentUIObject = btn4;
             text4.positionFromLeft(0.3f);
 		}
@@ -148,7 +148,7 @@ public class CitiesGamePlay : GameState {
 			btn5 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn5.positionFromTopLeft (0.15f, 0.79f);
 			btn5.setSize (btn5.width * gameManager.uiScale.x, btn5.height * gameManager.uiScale.y);
-            text5 = textManager.addTextInstance("5", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text5 = textManager.addTextInstance("5", 0f, 0f, 1f * gameManager.uiScale.x);
             text5.parentUIObject = btn5;
             text5.positionFromLeft(0.3f);
 		}
@@ -167,7 +167,7 @@ public class CitiesGamePlay : GameState {
 			btn6 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn6.positionFromTopLeft (0.35f, 0.08f);
 			btn6.setSize (btn6.width * gameManager.uiScale.x, btn6.height * gameManager.uiScale.y);
-            text6 = textManager.addTextInstance("6", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text6 = textManager.addTextInstance("6", 0f, 0f, 1f * gameManager.uiScale.x);
             text6.parentUIObject = btn6;
             text6.positionFromLeft(0.3f);
 		}
@@ -186,7 +186,7 @@ public class CitiesGamePlay : GameState {
 			btn7 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn7.positionFromTopLeft (0.35f, 0.2575f);
 			btn7.setSize (btn7.width * gameManager.uiScale.x, btn7.height * gameManager.uiScale.y);
-            text7 = textManager.addTextInstance("7", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text7 = textManager.addTextInstance("7", 0f, 0f, 1f * gameManager.uiScale.x);
             text7.parentUIObject = btn7;
             text7.positionFromLeft(0.3f);
 		}
@@ -205,7 +205,7 @@ public class CitiesGamePlay : GameState {
 			btn8 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn8.positionFromTopLeft (0.35f, 0.435f);
 			btn8.setSize (btn8.width * gameManager.uiScale.x, btn8.height * gameManager.uiScale.y);
-            text8 = textManager.addTextInstance("8", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text8 = textManager.addTextInstance("8", 0f, 0f, 1f * gameManager.uiScale.x);
             text8.parentUIObject = btn8;
             text8.positionFromLeft(0.3f);
 		}
@@ -224,7 +224,7 @@ public class CitiesGamePlay : GameState {
 			btn9 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn9.positionFromTopLeft (0.35f, 0.6125f);
 			btn9.setSize (btn9.width * gameManager.uiScale.x, btn9.height * gameManager.uiScale.y);
-            text9 = textManager.addTextInstance("9", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text9 = textManager.addTextInstance("9", 0f, 0f, 1f * gameManager.uiScale.x);
             text9.parentUIObject = btn9;
             text9.positionFromLeft(0.3f);
 		}
@@ -245,7 +245,7 @@ public class CitiesGamePlay : GameState {
 			btn10 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn10.positionFromTopLeft (0.35f, 0.79f);
 			btn10.setSize (btn10.width * gameManager.uiScale.x, btn10.height * gameManager.uiScale.y);
-            text10 = textManager.addTextInstance("10", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text10 = textManager.addTextInstance("10", 0f, 0f, 1f * gameManager.uiScale.x);
             text10.parentUIObject = btn10;
             // Two-digit label, so the offset is smaller than the 0.3 used for single digits.
             text10.positionFromLeft(0.1f);
@@ -265,7 +265,7 @@ public class CitiesGamePlay : GameState {
 			btn11 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn11.positionFromTopLeft (0.56f, 0.08f);
 			btn11.setSize (btn11.width * gameManager.uiScale.x, btn11.height * gameManager.uiScale.y);
-            text11 = textManager.addTextInstance("11", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text11 = textManager.addTextInstance("11", 0f, 0f, 1f * gameManager.uiScale.x);
             text11.parentUIObject = btn11;
             text11.positionFromLeft(0.1f);
 		}
@@ -285,7 +285,7 @@ public class CitiesGamePlay : GameState {
 			btn12 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn12.positionFromTopLeft (0.56f, 0.257f);
 			btn12.setSize (btn12.width * gameManager.uiScale.x, btn12.height * gameManager.uiScale.y);
-            text12 = textManager.addTextInstance("12", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text12 = textManager.addTextInstance("12", 0f, 0f, 1f * gameManager.uiScale.x);
             text12.parentUIObject = btn12;
             text12.positionFromLeft(0.1f);
 		}
@@ -304,7 +304,7 @@ public class CitiesGamePlay : GameState {
 			btn13 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn13.positionFromTopLeft (0.56f, 0.435f);
 			btn13.setSize (btn13.width * gameManager.uiScale.x, btn13.height * gameManager.uiScale.y);
-            text13 = textManager.addTextInstance("13", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text13 = textManager.addTextInstance("13", 0f, 0f, 1f * gameManager.uiScale.x);
             text13.parentUIObject = btn13;
             text13.positionFromLeft(0.1f);
 		}
@@ -323,7 +323,7 @@ public class CitiesGamePlay : GameState {
 			btn14 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn14.positionFromTopLeft (0.56f, 0.6125f);
 			btn14.setSize (btn14.width * gameManager.uiScale.x, btn14.height * gameManager.uiScale.y);
-            text14 = textManager.addTextInstance("14", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text14 = textManager.addTextInstance("14", 0f, 0f, 1f * gameManager.uiScale.x);
             text14.parentUIObject = btn14;
             text14.positionFromLeft(0.1f);
 		}
@@ -342,7 +342,7 @@ public class CitiesGamePlay : GameState {
 			btn15 = UIButton.create (gameManager.mainMenuToolkit, "10.png", "10.png");
 			btn15.positionFromTopLeft (0.56f, 0.79f);
 			btn15.setSize (btn15.width * gameManager.uiScale.x, btn15.height * gameManager.uiScale.y);
-            text15 = textManager.addTextInstance("15", (float)0, 0f, 1f * gameManager.uiScale.x);
+            text15 = textManager.addTextInstance("15", 0f, 0f, 1f * gameManager.uiScale.x);
             text15.parentUIObject = btn15;
             text15.positionFromLeft(0.1f);
 		}
@@ -434,7 +434,7 @@ public class CitiesGamePlay : GameState {
         backgroundSprite = gameManager.mainMenuToolkit.addSprite(
             "Wood_Floors_by_texartist.jpg", 0, 0, 3);
         // Stretches to the exact pixel size of the screen with no aspect correction.
-        backgroundSprite.setSize((float)Screen.width, (float)Screen.height);
+        backgroundSprite.setSize(Screen.width, Screen.height);
         backgroundSprite.positionFromTopLeft(0f, 0f);
         backButton = UIButton.create(gameManager.mainMenuToolkit, "BackBtn.png", "BackBtn.png");
         backButton.setSize (backButton.width * gameManager.uiScale.x, backButton.height * gameManager.uiScale.y);
